@@ -120,7 +120,7 @@ namespace ADUtilsWrapper
         {
             // The body returns true only when the search under the user's own bind finds an
             // object. Errors are turned into the response object instead of being thrown.
-            return Execution.ExecuteAndHandleErrors(() =>
+            return Execution.ExecuteAndHandleErrors<ADUtilsOdgovor>(() =>
             {
                 using (var domainDirectoryEntry = GetDomainDirectoryEntry(domain))
                 {
@@ -623,7 +623,7 @@ namespace ADUtilsWrapper
                             throw new InvalidOperationException("Neveljavno/neznano ime uporabniške skupine.");
                         }
 
-                        var odgovor = Execution.ExecuteAndHandleErrors(() =>
+                        var odgovor = Execution.ExecuteAndHandleErrors<ADUtilsOdgovor>(() =>
                         {
                             var distinguishedName = domainUserDirectoryEntry.Properties["distinguishedName"].Value.ToString();
                             var canonicalName = domainUserDirectoryEntry.Properties["canonicalName"].Value.ToString();

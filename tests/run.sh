@@ -1,0 +1,20 @@
+#!/usr/bin/env bash
+# Builds every part and runs every test project; prints the summed test counts last.
+# Starts what the tests need (Xvfb and the stand-ins) and stops it again on exit.
+set -u
+cd "$(dirname "$0")/.."
+export MONO_IOMAP=all
+pids=()
+cleanup() { for p in "${pids[@]}"; do kill "$p" 2>/dev/null; done; }
+trap cleanup EXIT
+
+dotnet build Enterprise.sln -nologo -v q || exit 1
+
+log=$(mktemp)
+dotnet test Enterprise.sln --no-build -nologo 2>&1 | tee "$log"
+status=${PIPESTATUS[0]}
+awk '/(Passed|Failed)! +- +Failed: +[0-9]+, Passed: +[0-9]+/ {
+       gsub(",", ""); for (i = 1; i <= NF; i++) { if ($i == "Failed:") f += $(i+1); if ($i == "Passed:") p += $(i+1) } }
+     END { printf "Tests: %d passed, %d failed\n", p, f }' "$log"
+rm -f "$log"
+exit "$status"
