@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using DORDENEX.Casemix360.ARDRGLogicV10;
 using DORDENEX.Casemix360.ARDRGLogicV10.Common;
 using DORDENEX.Casemix360.ARDRGLogicV10.Common.Model;
@@ -430,5 +432,121 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             return groupsCounter;
         }
 
-    }
+            /// <summary>
+        /// Sets ADRG from the MDC, the pre-MDC decision, the procedures and the ADRG tables, then
+        /// computes ECCS for that ADRG, so that Drg.ExecuteDrg can pick the DRG.
+        /// </summary>
+        public static PatientData ExecuteADrg(PatientData s, AllReferenceValues referenceValues)
+        {
+            PatientData actData = s;
+            actData.ADRG = actData.MDC == "00" ? PreMdcADrg(actData, referenceValues) : MdcADrg(actData, referenceValues);
+            return Calculations.CalculateECCS(actData, referenceValues);
+        }
+
+        // Re-derives, in PreMDC's order, which rule put the episode into MDC "00".
+        private static string PreMdcADrg(PatientData actData, AllReferenceValues referenceValues)
+        {
+            if (actData.G_PDX == 1 || actData.G_AGE != 0)
+            {
+                return "960";
+            }
+            if (actData.G_PDX == 2)
+            {
+                return "961";
+            }
+            if (AnyProcedureIn(actData, referenceValues.PreMDC["AA40INT1"]))
+            {
+                return "A40";
+            }
+            if (referenceValues.MDC["M015PDX1"].Contains(actData.X11DDX1) &&
+                ((0 < actData.U_AGED && actData.U_AGED < 366 && actData.U_ADMW == 0) || actData.U_AGEY >= 1 || actData.U_ADMW != 0))
+            {
+                return "963";
+            }
+            if (AnyProcedureIn(actData, referenceValues.PreMDC["AA13INT1"]) && actData.HMV >= 336)
+            {
+                return "A13";
+            }
+            if (AnyProcedureIn(actData, referenceValues.PreMDC["AA14INT1"]))
+            {
+                return "A14";
+            }
+            if (AnyProcedureIn(actData, referenceValues.PreMDC["AA15INT1"]))
+            {
+                return "A15";
+            }
+            return "960";
+        }
+
+        // Surgical ADRGs (01-39) when an operating-room procedure is coded, 801 when none of them
+        // fits; otherwise the other (40-59, by procedure) and medical (60-99, by diagnosis) ADRGs.
+        private static string MdcADrg(PatientData actData, AllReferenceValues referenceValues)
+        {
+            string[] mdcs = { "01", "02", "03", "04", "05", "06", "07", "08", "09", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20", "21A", "21B", "22", "23" };
+            int mdcIndex = Array.IndexOf(mdcs, actData.MDC);
+            if (mdcIndex < 0)
+            {
+                return "960";
+            }
+            string letter = "BCDEFGHIJKLMNOPQRTUVWXYZ".Substring(mdcIndex, 1);
+            bool surgical = AnyProcedureIn(actData, referenceValues.ValgI["VALGI"]);
+            for (int number = surgical ? 1 : 40; number <= 99; number++)
+            {
+                string adrg = letter + number.ToString("00");
+                if (number == 40 && surgical)
+                {
+                    return "801";
+                }
+                if (number < 40 ? SurgicalADrgFits(actData, referenceValues, adrg)
+                    : number < 60 ? AnyProcedureIn(actData, Lookup(referenceValues.INT, "A" + adrg + "INT1"))
+                    : MedicalADrgFits(actData, referenceValues, adrg))
+                {
+                    return adrg;
+                }
+            }
+            return "960";
+        }
+
+        private static bool SurgicalADrgFits(PatientData actData, AllReferenceValues referenceValues, string adrg)
+        {
+            if (adrg == "I01")
+            {
+                return NumberOfGroupsContainingINT(actData, referenceValues) >= 2;
+            }
+            if (adrg == "N10")
+            {
+                return AllCodedGeneralInt(actData, referenceValues);
+            }
+            return AnyProcedureIn(actData, Lookup(referenceValues.INT, "A" + adrg + "INT1"));
+        }
+
+        private static bool MedicalADrgFits(PatientData actData, AllReferenceValues referenceValues, string adrg)
+        {
+            if (adrg == "W61")
+            {
+                return NumberOfGroupsContainingDDX(actData, referenceValues) >= 2;
+            }
+            if (Lookup(referenceValues.PDX, "A" + adrg + "PDX1").Contains(actData.X11DDX1))
+            {
+                return true;
+            }
+            var additional = Lookup(referenceValues.ADX, "A" + adrg + "ADX1");
+            return actData.diags.Skip(1).Any(d => additional.Contains(d.Code));
+        }
+
+        private static List<string> Lookup(Dictionary<string, List<string>> table, string key)
+        {
+            List<string> codes;
+            return table.TryGetValue(key, out codes) ? codes : new List<string>();
+        }
+
+        private static bool AnyProcedureIn(PatientData actData, List<string> codes)
+        {
+            string[] procedures = { actData.X11SRG1, actData.X11SRG2, actData.X11SRG3, actData.X11SRG4, actData.X11SRG5, actData.X11SRG6, actData.X11SRG7, actData.X11SRG8, actData.X11SRG9, actData.X11SRG10,
+                actData.X11SRG11, actData.X11SRG12, actData.X11SRG13, actData.X11SRG14, actData.X11SRG15, actData.X11SRG16, actData.X11SRG17, actData.X11SRG18, actData.X11SRG19, actData.X11SRG20,
+                actData.X11SRG21, actData.X11SRG22, actData.X11SRG23, actData.X11SRG24, actData.X11SRG25, actData.X11SRG26, actData.X11SRG27, actData.X11SRG28, actData.X11SRG29, actData.X11SRG30 };
+            return procedures.Any(code => !string.IsNullOrEmpty(code) && codes.Contains(code));
+        }
+
+}
 }

@@ -222,7 +222,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                 local_record.U_AGED = local_record.C_AGED;
                 local_record.U_AGEY = local_record.C_AGEY;
             }
-            else if ((local_record.AGEYEARS >= 1 && local_record.AGEYEARS <= 124 && local_record.AGEDAYS == 0) || (local_record.AGEYEARS == 0 && ((IsLeapYear(local_AUFNDAT) && local_record.AGEDAYS >= 1 && local_record.AGEDAYS <= 365) || (!IsLeapYear(local_AUFNDAT) && local_record.AGEDAYS >= 1 && local_record.AGEDAYS <= 364))))
+            else if ((local_record.AGEYEARS >= 1 && local_record.AGEYEARS <= 124 && (local_record.AGEDAYS == 0 || local_record.AGEDAYS == -1)) || (local_record.AGEYEARS == 0 && ((IsLeapYear(local_AUFNDAT) && local_record.AGEDAYS >= 1 && local_record.AGEDAYS <= 365) || (!IsLeapYear(local_AUFNDAT) && local_record.AGEDAYS >= 1 && local_record.AGEDAYS <= 364))))
             {
                 local_record.U_AGEY = local_record.AGEYEARS;
                 local_record.U_AGED = local_record.AGEDAYS;

@@ -24,8 +24,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.ThreadHandler
         private static object writeOutputLock = new object();
         private static object writeCompareLock = new object();
         /// <summary>
-        /// Static, so row counters persist across instances and Execute calls; a second run starts
-        /// from the last row written by the first.
+        /// Static row counters, reset at the start of each Execute call.
         /// </summary>
         private static int lastOutputRowNoWritten = 0;
         private static int lastCompareRowNoWritten = 0;
@@ -48,6 +47,9 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.ThreadHandler
             this.fileout = fileout;
             this.filecompare = filecompare;
             this.lblStatus = lblStatus;
+            lastOutputRowNoWritten = 0;
+            lastCompareRowNoWritten = 0;
+            oldPercentComplete = 0;
 
             var inputThread = new Thread(() => ProcessInput());
             inputThread.Start();

@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using DORDENEX.Casemix360.ARDRGLogicV10.Common;
+using DORDENEX.Casemix360.ARDRGLogicV10.Common.Model;
+using DORDENEX.Casemix360.ARDRGLogicV10.R20220421;
+using DORDENEX.Casemix360.IGrouperLogic;
+using Xunit;
+
+namespace ARDRGLogic.Tests
+{
+    public class GroupingTests
+    {
+        private static readonly AllReferenceValues Tables = DataLoad.LoadReferenceData(null, "20220421");
+
+        private class Host : ILogicHost
+        {
+            public int DoneCalls;
+            public void Register(ILogic logic) { }
+            public void IsDone() { DoneCalls++; }
+        }
+
+        // One patient row: birth date (or empty), age in years (or empty), HMV, diagnoses, procedures.
+        private static PatientData Patient(string birthDate, string ageYears, string hmv, string[] diagnoses, string[] procedures)
+        {
+            var fields = new[] { "1", "1/3/2022", "6/3/2022", "1", birthDate, "", ageYears, "", "1", hmv }
+                .Concat(diagnoses).Concat(Enumerable.Repeat("", 30 - diagnoses.Length))
+                .Concat(procedures).Concat(Enumerable.Repeat("", 30 - procedures.Length))
+                .Concat(new[] { "5", "0", "0", "", "1" });
+            string error;
+            bool valid;
+            var p = new PatientData().Parse(string.Join(",", fields), ',', out error, out valid);
+            Assert.True(valid, error);
+            return p;
+        }
+
+        private static string[] Group(string threadType, string testData = null, string compare = null)
+        {
+            GroupAndCompare.testData = null;
+            var output = Path.GetTempFileName();
+            var host = new Host();
+            var logic = new LogicImplementation { Host = host, patientDataFileName = DataLoadTests.Data("patients.csv"), outputDataFileName = output, threadtype = threadType, testDataFile = testData, compareFile = compare };
+            logic.PerformGrouping();
+            Assert.Equal(1, host.DoneCalls);
+            return File.ReadAllLines(output);
+        }
+
+        [Fact]
+        public void PerformGrouping_NothreadAndMultiple_WriteTheSameRows()
+        {
+            var single = Group("nothread");
+            Assert.Equal(new[] { "E62A", "G07B" }, single.Skip(1).Select(l => l.Split(',')[75]));
+            // A second multi-threaded run in the same process must finish too.
+            for (int run = 0; run < 2; run++)
+            {
+                var task = Task.Run(() => Group("multiple"));
+                Assert.True(task.Wait(TimeSpan.FromSeconds(60)), "multi-threaded run " + run + " did not finish");
+                Assert.Equal(single.OrderBy(l => l), task.Result.OrderBy(l => l));
+            }
+        }
+
+        [Fact]
+        public void PerformGrouping_CompareMode_MarksMatchingAndDifferingEpisodes()
+        {
+            var expected = Group("nothread");
+            expected[2] = expected[2].Replace(",G07B,", ",G07A,");
+            var testData = Path.GetTempFileName();
+            File.WriteAllLines(testData, expected);
+            var compare = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "compare.csv");
+
+            Group("nothread", testData, compare);
+
+            Assert.Equal(new[] { "1,OK,", "2,ERROR,+DRG" }, File.ReadAllLines(compare));
+        }
+
+        [Theory]
+        [InlineData("12/5/1950", "", "", "J189,N179,E119", "", "E62A")] // medical, complications
+        [InlineData("12/5/1950", "", "", "J189", "", "E62B")] // medical, none
+        [InlineData("", "70", "", "J189", "", "E62B")] // age in years only, no birth date
+        [InlineData("1/1/1990", "", "", "K358", "30572-00", "G07B")] // surgical
+        [InlineData("1/1/1960", "", "", "K358", "38497-00", "801C")] // OR procedure unrelated to the MDC
+        [InlineData("1/1/1970", "", "400", "J189", "13882-02", "A13B")] // pre-MDC, long ventilation
+        [InlineData("1/1/1970", "", "100", "J189", "13882-02", "E62B")] // ventilation too short for A13
+        [InlineData("1/1/1970", "", "", "J189", "90225-00", "A40Z")] // pre-MDC ECMO
+        [InlineData("1/1/1980", "", "", "XXXX", "", "960Z")] // invalid principal diagnosis
+        [InlineData("", "", "", "J189", "", "960Z")] // no age at all
+        [InlineData("1/1/1980", "", "", "R99", "", "961Z")] // unacceptable principal diagnosis
+        [InlineData("1/1/1980", "", "", "P071", "", "963Z")] // neonatal diagnosis in an adult
+        public void GroupPatient_PicksTheDrgOfEachBranch(string birthDate, string ageYears, string hmv, string diagnoses, string procedures, string drg)
+        {
+            GroupAndCompare.testData = null;
+            var p = GroupAndCompare.GroupPatient(Patient(birthDate, ageYears, hmv, diagnoses.Split(','), procedures.Split(',').Where(c => c != "").ToArray()), Tables);
+            Assert.Equal(drg, p.DRG);
+            Assert.Equal(drg.Substring(0, 3), p.ADRG);
+        }
+
+        [Fact]
+        public void GroupPatient_EccsSumsDecayingComplexityLevels_AndDropsExcludedCodes()
+        {
+            GroupAndCompare.testData = null;
+            // N179 (3) and E119 (1) count; E149 is excluded by E119 and counts nothing.
+            var p = GroupAndCompare.GroupPatient(Patient("12/5/1950", "", "", new[] { "J189", "E149", "E119", "N179" }, new string[0]), Tables);
+            Assert.Equal(3.86m, p.ECCS_RAW);
+            Assert.Equal(4.0m, p.ECCS_RND);
+        }
+    }
+}
