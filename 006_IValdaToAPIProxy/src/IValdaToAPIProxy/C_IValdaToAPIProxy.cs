@@ -63,11 +63,19 @@ namespace IValdaToAPIProxy
         }
 
         /// <summary>
-        /// When the COM wrapper is collected, this tears down the channel.
+        /// When the COM wrapper is collected, this tears down the channel. On Mono, aborting a
+        /// client whose channel never connected tries to connect and throws, and an exception
+        /// escaping a finalizer ends the process, so it is swallowed here.
         /// </summary>
         ~C_IValdaToAPIProxy()
         {
-            NDAPIClient = null;
+            try
+            {
+                NDAPIClient = null;
+            }
+            catch (Exception)
+            {
+            }
         }
 
         /// <summary>
