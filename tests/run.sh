@@ -8,6 +8,13 @@ pids=()
 cleanup() { for p in "${pids[@]}"; do kill "$p" 2>/dev/null; done; }
 trap cleanup EXIT
 
+# WinForms (004's PIN dialog) needs a display: a virtual one unless one is set.
+if [ -z "${DISPLAY:-}" ]; then
+  Xvfb :99 -nolisten tcp >/dev/null 2>&1 &
+  pids+=($!)
+  export DISPLAY=:99
+fi
+
 dotnet build Enterprise.sln -nologo -v q || exit 1
 
 log=$(mktemp)

@@ -3,11 +3,13 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
 
+namespace IHIS2.lib;
+
 /// <summary>
 /// Holds the shared state and the external entry points for the native side of the program. Every
 /// member is static, so the values here last for the whole process.
 /// </summary>
-internal class Module1
+internal partial class Module1
 {
 	/// <summary>
 	/// FixedAddressValueType keeps this static at one address for its whole life, so native code
@@ -112,14 +114,14 @@ internal class Module1
 	[DllImport("KERNEL32.dll")]
 	public unsafe static extern void* EncodePointer(void* _Ptr);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ucrtbase.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* malloc(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ucrtbase.dll", EntryPoint = "_invalid_parameter_noinfo_noreturn", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern void _invalid_parameter_noinfo_noreturn();
 
 	/// <summary>
@@ -166,28 +168,28 @@ internal class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ucrtbase.dll", EntryPoint = "atoi", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern int atoi(sbyte* p0);
 
 	/// <summary>
 	/// Releases memory obtained from malloc. Memory from new or NewArray must not be passed here.
 	/// </summary>
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ucrtbase.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void free(void* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxQueryExceptionSize", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern int __CxxQueryExceptionSize();
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "memchr", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* memchr(void* p0, int p1, uint p2);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "_CxxThrowException", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
@@ -204,7 +206,7 @@ internal class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SelectCompatibilityApplication(SmartCard* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxDetectRethrow", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int __CxxDetectRethrow(void* p0);
@@ -215,7 +217,7 @@ internal class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxUnregisterExceptionObject", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern void __CxxUnregisterExceptionObject(void* p0, int p1);
 
 	/// <summary>
@@ -233,7 +235,7 @@ internal class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxExceptionFilter", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
 	/// <summary>
@@ -256,7 +258,7 @@ internal class Module1
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.ds* ConvertToUTF8(std.ds* p0, uint p1, std.ds* p2);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "__ExceptionPtrDestroy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __ExceptionPtrDestroy(void* p0);
@@ -267,7 +269,7 @@ internal class Module1
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "Sleep", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern void Sleep(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -315,7 +317,7 @@ internal class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__std_exception_copy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -336,20 +338,20 @@ internal class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "RaiseNativeError", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern void RaiseNativeError(sbyte* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "RaiseNativeFailure", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void RaiseNativeFailure(sbyte* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "RaiseNativeAllocationError", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void RaiseNativeAllocationError();
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "__ExceptionPtrCopy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __ExceptionPtrCopy(void* p0, void* p1);
@@ -392,21 +394,21 @@ internal class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxRegisterExceptionObject", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern int __CxxRegisterExceptionObject(void* p0, void* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.ds* convertFromWString(std.ds* p0, char* p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "memmove", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* memmove(void* p0, void* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("HCI.dll", EntryPoint = "HCI_PINLogin", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern int HCI_PINLogin(char* p0, char* p1, std.ec* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -435,7 +437,7 @@ internal class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__std_exception_destroy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern void __std_exception_destroy(__std_exception_data* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -449,7 +451,7 @@ internal class Module1
 	/// <summary>
 	/// Opens a certificate store. A null result means failure, and the cause is in GetLastError.
 	/// </summary>
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("CRYPT32.dll", EntryPoint = "CertOpenStore", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* CertOpenStore(sbyte* p0, uint p1, uint p2, uint p3, void* p4);
@@ -467,7 +469,7 @@ internal class Module1
 	/// only needs to stay valid until the call returns.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("CRYPT32.dll", EntryPoint = "CertSetCertificateContextProperty", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int CertSetCertificateContextProperty(_CERT_CONTEXT* p0, uint p1, uint p2, void* p3);
 
@@ -480,7 +482,7 @@ internal class Module1
 	/// any call in between can overwrite it.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetLastError", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern uint GetLastError();
 
@@ -489,7 +491,7 @@ internal class Module1
 	/// the caller must also free. The third argument decides what happens when the store already
 	/// holds the same certificate.
 	/// </summary>
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("CRYPT32.dll", EntryPoint = "CertAddCertificateContextToStore", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int CertAddCertificateContextToStore(void* p0, _CERT_CONTEXT* p1, uint p2, _CERT_CONTEXT** p3);
@@ -500,7 +502,7 @@ internal class Module1
 	/// </summary>
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("CRYPT32.dll", EntryPoint = "CertFreeCertificateContext", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal unsafe static extern int CertFreeCertificateContext(_CERT_CONTEXT* p0);
 
 	/// <summary>
@@ -509,7 +511,7 @@ internal class Module1
 	/// is then in GetLastError.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("CRYPT32.dll", EntryPoint = "CertCreateCertificateContext", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern _CERT_CONTEXT* CertCreateCertificateContext(uint p0, byte* p1, uint p2);
 
@@ -520,7 +522,7 @@ internal class Module1
 	/// </summary>
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "WideCharToMultiByte", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal unsafe static extern int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 
 	[SuppressUnmanagedCodeSecurity]
@@ -531,7 +533,7 @@ internal class Module1
 	/// The second argument is the destination size in characters, including the null. A source that
 	/// does not fit is an error, and the text is not shortened to fit.
 	/// </summary>
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ucrtbase.dll", EntryPoint = "wcscpy_s", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int wcscpy_s(char* p0, uint p1, char* p2);
@@ -545,11 +547,11 @@ internal class Module1
 	/// right size. The same applies to the other stream helpers declared with ThisCall.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "InitStream", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern std.fc* InitStream(std.fc* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "SetStreamState", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void SetStreamState(std.ff* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
@@ -559,23 +561,23 @@ internal class Module1
 	/// returns how far output was written. Callers must resume from that position.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "ConvertUnshift", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int ConvertUnshift(std.em* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "InitStreamBuffer", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	internal unsafe static extern void InitStreamBuffer(std.fe* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+	[DllImport("MSVCP140.dll", EntryPoint = "InitStreamBuffer", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	internal unsafe static extern void InitStreamBuffer(std.fe* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ucrtbase.dll", EntryPoint = "_get_stream_buffer_pointers", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern int _get_stream_buffer_pointers(_iobuf* p0, sbyte*** p1, sbyte*** p2, int** p3);
 
 	[SuppressUnmanagedCodeSecurity]
@@ -586,18 +588,18 @@ internal class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	internal unsafe static extern int PipeClose(void* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetCurrentProcessId", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern uint GetCurrentProcessId();
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("HCI.dll", EntryPoint = "HCI_Configure", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void HCI_Configure(HCIConfig* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ucrtbase.dll", EntryPoint = "fwrite", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
 
@@ -627,7 +629,7 @@ internal class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ucrtbase.dll", EntryPoint = "fclose", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal unsafe static extern int fclose(_iobuf* p0);
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
@@ -643,7 +645,7 @@ internal class Module1
 	internal unsafe static extern bool directoryExists(std.ds* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "lstrlenW", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int lstrlenW(char* p0);
 
@@ -651,32 +653,32 @@ internal class Module1
 	/// Returns the text length without the terminating null. A buffer for GetWindowTextW therefore
 	/// needs one more character.
 	/// </summary>
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("USER32.dll", EntryPoint = "GetWindowTextLengthW", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int GetWindowTextLengthW(HWND__* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("USER32.dll", EntryPoint = "DefWindowProcW", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal unsafe static extern int DefWindowProcW(HWND__* p0, uint p1, uint p2, int p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("USER32.dll", EntryPoint = "SendMessageW", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int SendMessageW(HWND__* p0, uint p1, uint p2, int p3);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("USER32.dll", EntryPoint = "EndDialog", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal unsafe static extern int EndDialog(HWND__* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("USER32.dll", EntryPoint = "GetDlgItem", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal unsafe static extern HWND__* GetDlgItem(HWND__* p0, int p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("USER32.dll", EntryPoint = "EnableWindow", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int EnableWindow(HWND__* p0, int p1);
@@ -686,7 +688,7 @@ internal class Module1
 	/// the buffer is cut off.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("USER32.dll", EntryPoint = "GetWindowTextW", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int GetWindowTextW(HWND__* p0, char* p1, int p2);
 
@@ -719,7 +721,7 @@ internal class Module1
 	/// after about 49.7 days.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetTickCount64", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern ulong GetTickCount64();
 
@@ -744,7 +746,7 @@ internal class Module1
 	internal unsafe static extern uint AESDecrypt(byte* p0, uint p1, byte* p2, uint p3, byte* p4, uint p5, byte** p6, uint* p7);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("ADVAPI32.dll", EntryPoint = "CryptSetProvParam", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int CryptSetProvParam(uint p0, uint p1, byte* p2, uint p3);
 
@@ -752,7 +754,7 @@ internal class Module1
 	/// Acquires a cryptographic provider handle through the first argument. Every successful call
 	/// must be matched by CryptReleaseContext, or the provider stays open.
 	/// </summary>
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("ADVAPI32.dll", EntryPoint = "CryptAcquireContextW", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int CryptAcquireContextW(uint* p0, char* p1, char* p2, uint p3, uint p4);
@@ -803,13 +805,13 @@ internal class Module1
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("ADVAPI32.dll", EntryPoint = "CryptGetProvParam", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal unsafe static extern int CryptGetProvParam(uint p0, uint p1, byte* p2, uint* p3, uint p4);
 
 	/// <summary>
 	/// Releases a handle from CryptAcquireContextW. The second argument must be zero.
 	/// </summary>
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+	[DllImport("ADVAPI32.dll", EntryPoint = "CryptReleaseContext", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern int CryptReleaseContext(uint p0, uint p1);
@@ -843,7 +845,7 @@ internal class Module1
 	internal unsafe static extern void LogException(std.ds* p0, std.ds* p1, std.ds* p2, int p3, std.ds* p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("HCI.dll", EntryPoint = "HCI_Cleanup", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int HCI_Cleanup();
 
@@ -879,13 +881,13 @@ internal class Module1
 	/// Processor clock ticks of the C runtime. They are not milliseconds unless CLOCKS_PER_SEC is
 	/// 1000.
 	/// </summary>
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ucrtbase.dll", EntryPoint = "clock", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int clock();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ucrtbase.dll", EntryPoint = "_endthread", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void _endthread();
 
@@ -911,13 +913,13 @@ internal class Module1
 	/// <summary>
 	/// Runs C runtime exit processing without ending the process.
 	/// </summary>
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ucrtbase.dll", EntryPoint = "_cexit", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void _cexit();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ucrtbase.dll", EntryPoint = "abort", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void abort();
 
@@ -925,13 +927,62 @@ internal class Module1
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal static extern void __security_init_cookie();
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__FrameUnwindFilter", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("ucrtbase.dll", EntryPoint = "terminate", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void terminate();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void bzk();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static extern bool ays(SmartCard* p0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern int bap(std.ds* p0, uint p1, uint p2, sbyte* p3, uint p4);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern uint bar(std.ds* p0, sbyte* p1, uint p2, uint p3);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern uint bas(std.ds* p0, sbyte* p1, uint p2, uint p3);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern uint bat(std.ds* p0, sbyte* p1, uint p2, uint p3);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern std.ds* bba(std.ds* p0, sbyte* p1, uint p2);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern std.ds* bba(std.ds* p0, std.ds* p1, uint p2, uint p3);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern std.ds* bdg(std.ds* p0, sbyte* p1, uint p2);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern std.ds* bdg(std.ds* p0, std.ds* p1, uint p2, uint p3);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void bdb(std.ds* p0, [MarshalAs(UnmanagedType.U1)] bool p1, uint p2);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal unsafe static extern void bkr(SlotInfo* p0);
 }
