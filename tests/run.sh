@@ -1,11 +1,15 @@
 #!/usr/bin/env bash
 # Builds every part and runs every test project; prints the summed test counts last.
-# Starts what the tests need (Xvfb and the stand-ins) and stops it again on exit.
+# Starts what the tests need (Xvfb; the tests start the stand-ins and the Samba directory
+# themselves) and stops it again on exit.
 set -u
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 pids=()
-cleanup() { for p in "${pids[@]}"; do kill "$p" 2>/dev/null; done; }
+cleanup() {
+  for p in "${pids[@]}"; do kill "$p" 2>/dev/null; done
+  bash stubs/SambaAD/samba-ad.sh stop
+}
 trap cleanup EXIT
 
 # WinForms (004's PIN dialog) needs a display: a virtual one unless one is set.

@@ -1,0 +1,56 @@
+#!/usr/bin/env bash
+# Stand-in for the Active Directory that 001_ADUtilsWrapper talks to: a Samba AD DC from Debian's
+# packages (samba, samba-ad-dc, ldb-tools, winbind, krb5-user), provisioned into DIR (default:
+# .samba in the repository, not tracked) and serving LDAP on 127.0.0.1 as dc1.example.test (a hosts
+# line maps that name to 127.0.0.1, since the wrapper follows the dnsHostName RootDSE reports).
+# Domain EXAMPLE / example.test, all passwords Geslo.1234. Directory content for the tests:
+#   users alice (in infSSO through the nested group SsoUporabniki), bob (in Racunovodstvo only),
+#   svcbind (the bind account); groups infSSO, SsoUporabniki (member of infSSO), Racunovodstvo.
+# Usage: samba-ad.sh start|stop [DIR]
+set -eu
+repo=$(cd "$(dirname "$0")/../.." && pwd)
+dir=${2:-$repo/.samba}
+pass=Geslo.1234
+conf=$dir/etc/smb.conf
+
+stop() {
+  if [ -f "$dir/samba.pid" ]; then
+    kill "$(cat "$dir/samba.pid")" 2>/dev/null || true
+    rm -f "$dir/samba.pid"
+  fi
+}
+
+listening() { (exec 3<>/dev/tcp/127.0.0.1/389) 2>/dev/null; }
+
+start() {
+  if [ ! -f "$conf" ]; then
+    mkdir -p "$dir"
+    samba-tool domain provision --realm=EXAMPLE.TEST --domain=EXAMPLE --server-role=dc \
+      --dns-backend=NONE --adminpass="$pass" --use-rfc2307 --targetdir="$dir" --host-name=dc1 \
+      --option="interfaces=lo" --option="bind interfaces only=yes" \
+      --option="server services=ldap cldap kdc" >"$dir/provision.log" 2>&1
+    # Simple binds over plain LDAP, as the wrapper's directory client makes them.
+    sed -i 's/^\[global\]$/[global]\n\tldap server require strong auth = no/' "$conf"
+  fi
+  grep -q "dc1.example.test" /etc/hosts || echo "127.0.0.1 dc1.example.test dc1" >>/etc/hosts
+  if ! listening; then
+    samba -i -M single -s "$conf" >"$dir/samba.log" 2>&1 &
+    echo $! >"$dir/samba.pid"
+    for _ in $(seq 1 120); do listening && break; sleep 0.5; done
+    listening || { echo "samba did not start; see $dir/samba.log" >&2; exit 1; }
+  fi
+  local H="-H $dir/private/sam.ldb"
+  if ! samba-tool user list $H | grep -qx alice; then
+    for u in alice bob svcbind; do samba-tool user add "$u" "$pass" $H >/dev/null; done
+    for g in infSSO SsoUporabniki Racunovodstvo; do samba-tool group add "$g" $H >/dev/null; done
+    samba-tool group addmembers infSSO SsoUporabniki $H >/dev/null
+    samba-tool group addmembers SsoUporabniki alice $H >/dev/null
+    samba-tool group addmembers Racunovodstvo bob $H >/dev/null
+  fi
+}
+
+case "${1:-}" in
+  start) start ;;
+  stop) stop ;;
+  *) echo "usage: $0 start|stop [DIR]" >&2; exit 2 ;;
+esac
