@@ -50,7 +50,8 @@ namespace calneLio
         protected static X509Certificate2 EmoCert { get; set; }
         protected static string Url { get; set; }
         /// <summary>
-        /// Serializes a service response to UTF-8 XML text. A null response gives an empty string.
+        /// Serializes a service response to UTF-8 XML text, without a byte-order mark. A null
+        /// response gives an empty string.
         /// </summary>
         private static string toXml(object response)
         {
@@ -59,7 +60,7 @@ namespace calneLio
             {
                 using (MemoryStream memoryStream = new MemoryStream())
                 {
-                    using (XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8))
+                    using (XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, new UTF8Encoding(false)))
                     {
 
                         XmlSerializer serializer = new XmlSerializer(response.GetType());

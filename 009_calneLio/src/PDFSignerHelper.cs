@@ -679,7 +679,9 @@ namespace calneLio
                 RSACryptoServiceProvider csp = (RSACryptoServiceProvider)cert.PrivateKey;
 
                 // The key is opened again by container name and key number (1 exchange, 2
-                // signature) so signing uses that CSP container directly.
+                // signature) so signing uses that CSP container directly. Where the key has no
+                // container name (Mono), that would open a new random key, so the certificate's
+                // own key signs.
                 RSACryptoServiceProvider key = new RSACryptoServiceProvider(
                     new CspParameters
                     {
@@ -687,7 +689,7 @@ namespace calneLio
                         KeyNumber = (int)(csp.CspKeyContainerInfo.KeyNumber == KeyNumber.Exchange ? 1 : 2)
                     }
                 );
-                signedXml.SigningKey = key;
+                signedXml.SigningKey = csp.CspKeyContainerInfo.KeyContainerName != null ? key : csp;
                 KeyInfo keyInfo = new KeyInfo();
 
                 KeyInfoX509Data clause = new KeyInfoX509Data();

@@ -1,0 +1,62 @@
+using System;
+using System.Security.Cryptography.X509Certificates;
+using calneLio.comVisible;
+
+namespace calneLio.CryptoApi
+{
+    /// <summary>The signing certificate lookup in the current user's personal store.</summary>
+    internal static class CertClass
+    {
+        /// <summary>The QCStatements extension, which marks a qualified certificate (KDP).</summary>
+        private const string QcStatementsOid = "1.3.6.1.5.5.7.1.3";
+
+        /// <summary>
+        /// Finds a certificate with a private key, valid now (and qualified when useKDP is set): by
+        /// thumbprint when one is given, else by the base64 certificate value, else the first
+        /// usable one, whose thumbprint is then written back. cert is null when none fits.
+        /// </summary>
+        internal static void FindCertificate(ref X509Certificate2 cert, ref string thumbprint, ref string certValue, bool useKDP, DMSVirCertifikata virCertifikata)
+        {
+            cert = null;
+            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
+            try
+            {
+                foreach (X509Certificate2 candidate in store.Certificates)
+                {
+                    if (!candidate.HasPrivateKey || candidate.NotBefore > DateTime.Now || candidate.NotAfter < DateTime.Now
+                        || (useKDP && candidate.Extensions[QcStatementsOid] == null))
+                    {
+                        continue;
+                    }
+                    if (!string.IsNullOrEmpty(thumbprint))
+                    {
+                        if (string.Equals(candidate.Thumbprint, thumbprint.Replace(" ", ""), StringComparison.OrdinalIgnoreCase))
+                        {
+                            cert = candidate;
+                            return;
+                        }
+                    }
+                    else if (!string.IsNullOrEmpty(certValue))
+                    {
+                        if (Convert.ToBase64String(candidate.RawData) == certValue)
+                        {
+                            cert = candidate;
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        cert = candidate;
+                        thumbprint = candidate.Thumbprint;
+                        return;
+                    }
+                }
+            }
+            finally
+            {
+                store.Close();
+            }
+        }
+    }
+}
