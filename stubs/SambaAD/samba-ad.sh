@@ -47,6 +47,13 @@ start() {
     samba-tool group addmembers SsoUporabniki alice $H >/dev/null
     samba-tool group addmembers Racunovodstvo bob $H >/dev/null
   fi
+  # Ready when the server itself answers an authenticated search for a test user.
+  for _ in $(seq 1 60); do
+    ldbsearch -H ldap://127.0.0.1 -U "EXAMPLE\\svcbind%$pass" -b DC=example,DC=test "(sAMAccountName=alice)" dn 2>/dev/null | grep -q "^dn: CN=alice" && return 0
+    sleep 0.5
+  done
+  echo "the directory does not answer; see $dir/samba.log" >&2
+  exit 1
 }
 
 case "${1:-}" in
