@@ -6,16 +6,9 @@
 // status, or with a SOAP fault naming what is wrong.
 // Usage: EmoStandIn.exe PORT SERVER.pfx PASSWORD
 using System;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Security;
-using System.Net.Sockets;
-using System.Security.Authentication;
 using System.Security.Cryptography.X509Certificates;
-using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using System.Xml.Linq;
 
 namespace EmoStandIn
@@ -29,47 +22,20 @@ namespace EmoStandIn
         public static void Main(string[] args)
         {
             serverCertificate = new X509Certificate2(args[1], args[2]);
-            var listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
-            listener.Start();
-            Console.WriteLine("Health-data service stand-in listening on https://127.0.0.1:" + args[0]);
-            while (true)
-            {
-                var client = listener.AcceptTcpClient();
-                Task.Run(() => Serve(client));
-            }
+            StandIns.HttpsStandIn.Serve("Health-data service stand-in", int.Parse(args[0]), serverCertificate, "text/xml; charset=utf-8", Answer);
         }
 
-        private static void Serve(TcpClient client)
+        private static string Answer(string path, string body, X509Certificate2 clientCertificate, out int status)
         {
             try
             {
-                using (client)
-                using (var ssl = new SslStream(client.GetStream(), false, (sender, certificate, chain, errors) => certificate != null))
-                {
-                    ssl.AuthenticateAsServer(serverCertificate, true, SslProtocols.Tls12, false);
-                    var body = ReadRequest(ssl);
-                    int status = 200;
-                    string answer;
-                    try
-                    {
-                        answer = Envelope(new XElement(XName.Get("oddajPaketResponse", Ns), OddajPaket(XDocument.Parse(body))));
-                    }
-                    catch (Exception e)
-                    {
-                        status = 500;
-                        answer = Envelope(new XElement(XName.Get("Fault", SoapNs), new XElement("faultcode", "s:Client"), new XElement("faultstring", e.Message)));
-                    }
-                    var bytes = Encoding.UTF8.GetBytes(answer);
-                    var head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + (status == 200 ? " OK" : " Internal Server Error") + "\r\nContent-Type: text/xml; charset=utf-8\r\nContent-Length: "
-                        + bytes.Length + "\r\nConnection: close\r\n\r\n");
-                    ssl.Write(head);
-                    ssl.Write(bytes);
-                    ssl.Flush();
-                }
+                status = 200;
+                return Envelope(new XElement(XName.Get("oddajPaketResponse", Ns), OddajPaket(XDocument.Parse(body))));
             }
             catch (Exception e)
             {
-                Console.WriteLine("Connection failed: " + e.Message);
+                status = 500;
+                return Envelope(new XElement(XName.Get("Fault", SoapNs), new XElement("faultcode", "s:Client"), new XElement("faultstring", e.Message)));
             }
         }
 
@@ -101,29 +67,6 @@ namespace EmoStandIn
         private static string Envelope(XElement content)
         {
             return new XElement(XName.Get("Envelope", SoapNs), new XAttribute(XNamespace.Xmlns + "s", SoapNs), new XElement(XName.Get("Body", SoapNs), content)).ToString(SaveOptions.DisableFormatting);
-        }
-
-        private static string ReadRequest(Stream stream)
-        {
-            var head = new StringBuilder();
-            while (!head.ToString().EndsWith("\r\n\r\n"))
-            {
-                int b = stream.ReadByte();
-                if (b < 0)
-                {
-                    throw new IOException("Connection closed in the request head");
-                }
-                head.Append((char)b);
-            }
-            var length = head.ToString().Split(new[] { "\r\n" }, StringSplitOptions.None)
-                .Where(line => line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
-                .Select(line => int.Parse(line.Substring(15).Trim())).FirstOrDefault();
-            var body = new byte[length];
-            for (int read = 0; read < length;)
-            {
-                read += stream.Read(body, read, length - read);
-            }
-            return Encoding.UTF8.GetString(body);
         }
     }
 }

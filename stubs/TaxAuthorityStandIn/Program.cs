@@ -8,15 +8,9 @@
 // key: the response Header, for an invoice a new UniqueInvoiceID (EOR), or an Error.
 // Usage: TaxAuthorityStandIn.exe PORT SERVER.pfx PASSWORD
 using System;
-using System.IO;
-using System.Net;
-using System.Net.Security;
-using System.Net.Sockets;
-using System.Security.Authentication;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
-using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -29,71 +23,7 @@ namespace TaxAuthorityStandIn
         public static void Main(string[] args)
         {
             serverCertificate = new X509Certificate2(args[1], args[2], X509KeyStorageFlags.Exportable);
-            var listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
-            listener.Start();
-            Console.WriteLine("Tax authority stand-in listening on https://127.0.0.1:" + args[0]);
-            while (true)
-            {
-                var client = listener.AcceptTcpClient();
-                Task.Run(() => Serve(client));
-            }
-        }
-
-        private static void Serve(TcpClient client)
-        {
-            try
-            {
-                using (client)
-                using (var ssl = new SslStream(client.GetStream(), false, (sender, certificate, chain, errors) => certificate != null))
-                {
-                    ssl.AuthenticateAsServer(serverCertificate, true, SslProtocols.Tls12, false);
-                    var clientCertificate = new X509Certificate2(ssl.RemoteCertificate);
-                    string path;
-                    string body = ReadRequest(ssl, out path);
-                    int status;
-                    string answer = Answer(path, body, clientCertificate, out status);
-                    var bytes = Encoding.UTF8.GetBytes(answer);
-                    var head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + (status == 200 ? " OK" : " Error") + "\r\nContent-Type: application/json; charset=UTF-8\r\nContent-Length: "
-                        + bytes.Length + "\r\nConnection: close\r\n\r\n");
-                    ssl.Write(head);
-                    ssl.Write(bytes);
-                    ssl.Flush();
-                }
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine("Connection failed: " + e.Message);
-            }
-        }
-
-        private static string ReadRequest(Stream stream, out string path)
-        {
-            var head = new StringBuilder();
-            while (!head.ToString().EndsWith("\r\n\r\n"))
-            {
-                int b = stream.ReadByte();
-                if (b < 0)
-                {
-                    throw new IOException("Connection closed in the request head");
-                }
-                head.Append((char)b);
-            }
-            var lines = head.ToString().Split(new[] { "\r\n" }, StringSplitOptions.None);
-            path = lines[0].Split(' ')[1];
-            int length = 0;
-            foreach (var line in lines)
-            {
-                if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
-                {
-                    length = int.Parse(line.Substring(15).Trim());
-                }
-            }
-            var body = new byte[length];
-            for (int read = 0; read < length;)
-            {
-                read += stream.Read(body, read, length - read);
-            }
-            return Encoding.UTF8.GetString(body);
+            StandIns.HttpsStandIn.Serve("Tax authority stand-in", int.Parse(args[0]), serverCertificate, "application/json; charset=UTF-8", Answer);
         }
 
         private static string Answer(string path, string body, X509Certificate2 clientCertificate, out int status)

@@ -3,13 +3,12 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
-using System.Threading;
 using DavcneBlagajneComm.comVisible;
 using Newtonsoft.Json.Linq;
+using Tests.Shared;
 using Xunit;
 
 namespace DavcneBlagajneComm.Tests
@@ -25,40 +24,15 @@ namespace DavcneBlagajneComm.Tests
 
         public TaxAuthority()
         {
-            Run("bash", "make-certs.sh \"" + Dir + "\"").WaitForExit();
+            StandInProcess.Run("bash", "make-certs.sh \"" + Dir + "\"").WaitForExit();
             ClientP12 = Path.Combine(Dir, "client.p12");
             Client = new X509Certificate2(ClientP12, "test", X509KeyStorageFlags.Exportable);
             // certmgr puts the certificate with its key into Mono's CurrentUser\My.
-            Run("certmgr", "-add -c -p test My \"" + ClientP12 + "\"").WaitForExit();
+            StandInProcess.Run("certmgr", "-add -c -p test My \"" + ClientP12 + "\"").WaitForExit();
             var server = new X509Certificate2(Path.Combine(Dir, "server.crt"));
             ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) =>
                 certificate != null && new X509Certificate2(certificate).Thumbprint == server.Thumbprint;
-            process = Run("mono", "TaxAuthorityStandIn.exe 48443 \"" + Path.Combine(Dir, "server.pfx") + "\" test");
-            for (int i = 0; i < 100 && !Listening(); i++)
-            {
-                Thread.Sleep(100);
-            }
-        }
-
-        private static Process Run(string file, string arguments)
-        {
-            return Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
-        }
-
-        private static bool Listening()
-        {
-            try
-            {
-                using (var client = new TcpClient())
-                {
-                    client.Connect("127.0.0.1", 48443);
-                    return true;
-                }
-            }
-            catch (SocketException)
-            {
-                return false;
-            }
+            process = StandInProcess.Start("TaxAuthorityStandIn.exe 48443 \"" + Path.Combine(Dir, "server.pfx") + "\" test", 48443);
         }
 
         public void Dispose()

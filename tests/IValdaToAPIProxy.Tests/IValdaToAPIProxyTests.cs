@@ -1,9 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net.Sockets;
 using System.Threading;
 using IValdaToAPIProxy;
+using Tests.Shared;
 using Xunit;
 
 namespace IValdaToAPIProxy.Tests
@@ -12,22 +12,6 @@ namespace IValdaToAPIProxy.Tests
     public static class DictationService
     {
         private static Process process;
-
-        private static bool Listening()
-        {
-            try
-            {
-                using (var client = new TcpClient())
-                {
-                    client.Connect("127.0.0.1", 48731);
-                    return true;
-                }
-            }
-            catch (SocketException)
-            {
-                return false;
-            }
-        }
 
         public static void Start()
         {
@@ -40,12 +24,8 @@ namespace IValdaToAPIProxy.Tests
                 AppDomain.CurrentDomain.DomainUnload += (sender, e) => Stop();
             }
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValdaToApiStandIn.exe");
-            process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            for (int i = 0; i < 100 && !Listening(); i++)
-            {
-                Thread.Sleep(100);
-            }
-            Assert.True(Listening(), "the dictation stand-in did not start");
+            process = StandInProcess.Start("\"" + exe + "\"", 48731);
+            Assert.True(StandInProcess.Listening(48731), "the dictation stand-in did not start");
         }
 
         public static void Stop()
@@ -55,7 +35,7 @@ namespace IValdaToAPIProxy.Tests
                 process.Kill();
                 process.WaitForExit();
             }
-            for (int i = 0; i < 50 && Listening(); i++)
+            for (int i = 0; i < 50 && StandInProcess.Listening(48731); i++)
             {
                 Thread.Sleep(100);
             }

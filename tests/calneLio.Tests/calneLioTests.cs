@@ -4,15 +4,14 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Xml;
 using calneLio.comVisible;
 using calneLio.service;
+using Tests.Shared;
 using Xunit;
 
 namespace calneLio.Tests
@@ -27,38 +26,13 @@ namespace calneLio.Tests
         public Signer()
         {
             var dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "certs");
-            Run("bash", "make-certs.sh \"" + dir + "\"").WaitForExit();
-            Run("certmgr", "-add -c -p test My \"" + Path.Combine(dir, "signer.p12") + "\"").WaitForExit();
+            StandInProcess.Run("bash", "make-certs.sh \"" + dir + "\"").WaitForExit();
+            StandInProcess.Run("certmgr", "-add -c -p test My \"" + Path.Combine(dir, "signer.p12") + "\"").WaitForExit();
             Certificate = new X509Certificate2(Path.Combine(dir, "signer.p12"), "test");
             var server = new X509Certificate2(Path.Combine(dir, "server.crt"));
             ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) =>
                 certificate != null && new X509Certificate2(certificate).Thumbprint == server.Thumbprint;
-            service = Run("mono", "EmoStandIn.exe 48445 \"" + Path.Combine(dir, "server.pfx") + "\" test");
-            for (int i = 0; i < 100 && !Listening(); i++)
-            {
-                Thread.Sleep(100);
-            }
-        }
-
-        internal static Process Run(string file, string arguments)
-        {
-            return Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
-        }
-
-        private static bool Listening()
-        {
-            try
-            {
-                using (var client = new TcpClient())
-                {
-                    client.Connect("127.0.0.1", 48445);
-                    return true;
-                }
-            }
-            catch (SocketException)
-            {
-                return false;
-            }
+            service = StandInProcess.Start("EmoStandIn.exe 48445 \"" + Path.Combine(dir, "server.pfx") + "\" test", 48445);
         }
 
         public void Dispose()
@@ -87,7 +61,7 @@ namespace calneLio.Tests
         {
             var file = Path.GetTempFileName();
             File.WriteAllBytes(file, signed);
-            var pdfsig = Signer.Run("pdfsig", "\"" + file + "\"");
+            var pdfsig = StandInProcess.Run("pdfsig", "\"" + file + "\"");
             var report = pdfsig.StandardOutput.ReadToEnd();
             pdfsig.WaitForExit();
             Assert.Contains("Signature Validation: Signature is Valid.", report);
