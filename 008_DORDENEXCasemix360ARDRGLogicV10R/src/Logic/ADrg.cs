@@ -432,7 +432,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             return groupsCounter;
         }
 
-            /// <summary>
+        /// <summary>
         /// Sets ADRG from the MDC, the pre-MDC decision, the procedures and the ADRG tables, then
         /// computes ECCS for that ADRG, so that Drg.ExecuteDrg can pick the DRG.
         /// </summary>
@@ -489,17 +489,21 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                 return "960";
             }
             string letter = "BCDEFGHIJKLMNOPQRTUVWXYZ".Substring(mdcIndex, 1);
-            bool surgical = AnyProcedureIn(actData, referenceValues.ValgI["VALGI"]);
-            for (int number = surgical ? 1 : 40; number <= 99; number++)
+            if (AnyProcedureIn(actData, referenceValues.ValgI["VALGI"]))
+            {
+                for (int number = 1; number < 40; number++)
+                {
+                    if (SurgicalADrgFits(actData, referenceValues, letter + number.ToString("00")))
+                    {
+                        return letter + number.ToString("00");
+                    }
+                }
+                return "801";
+            }
+            for (int number = 40; number <= 99; number++)
             {
                 string adrg = letter + number.ToString("00");
-                if (number == 40 && surgical)
-                {
-                    return "801";
-                }
-                if (number < 40 ? SurgicalADrgFits(actData, referenceValues, adrg)
-                    : number < 60 ? AnyProcedureIn(actData, Lookup(referenceValues.INT, "A" + adrg + "INT1"))
-                    : MedicalADrgFits(actData, referenceValues, adrg))
+                if (number < 60 ? AnyProcedureIn(actData, Lookup(referenceValues.INT, "A" + adrg + "INT1")) : MedicalADrgFits(actData, referenceValues, adrg))
                 {
                     return adrg;
                 }
@@ -547,6 +551,5 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                 actData.X11SRG21, actData.X11SRG22, actData.X11SRG23, actData.X11SRG24, actData.X11SRG25, actData.X11SRG26, actData.X11SRG27, actData.X11SRG28, actData.X11SRG29, actData.X11SRG30 };
             return procedures.Any(code => !string.IsNullOrEmpty(code) && codes.Contains(code));
         }
-
-}
+    }
 }
