@@ -26,8 +26,22 @@ namespace calneLio.Tests
         public Signer()
         {
             var dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "certs");
+            // A store of the tests' own, new each run (Mono keeps CurrentUser\My under XDG_CONFIG_HOME,
+            // which certmgr inherits), so that the signer is the only certificate in it.
+            var store = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "store");
+            if (Directory.Exists(store))
+            {
+                Directory.Delete(store, true);
+            }
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", store);
             StandInProcess.Run("bash", "make-certs.sh \"" + dir + "\"").WaitForExit();
-            StandInProcess.Run("certmgr", "-add -c -p test My \"" + Path.Combine(dir, "signer.p12") + "\"").WaitForExit();
+            var certmgr = StandInProcess.Run("certmgr", "-add -c -p test My \"" + Path.Combine(dir, "signer.p12") + "\"");
+            var said = certmgr.StandardOutput.ReadToEnd();
+            certmgr.WaitForExit();
+            if (certmgr.ExitCode != 0)
+            {
+                throw new InvalidOperationException(said);
+            }
             Certificate = new X509Certificate2(Path.Combine(dir, "signer.p12"), "test");
             var server = new X509Certificate2(Path.Combine(dir, "server.crt"));
             ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) =>

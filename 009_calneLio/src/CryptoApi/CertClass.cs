@@ -11,7 +11,7 @@ namespace calneLio.CryptoApi
         private const string QcStatementsOid = "1.3.6.1.5.5.7.1.3";
 
         /// <summary>
-        /// Finds a certificate with a private key, valid now (and qualified when useKDP is set): by
+        /// Finds a certificate with a private key (qualified when useKDP is set): by
         /// thumbprint when one is given, else by the base64 certificate value, else the first
         /// usable one, whose thumbprint is then written back. cert is null when none fits.
         /// </summary>
@@ -24,8 +24,7 @@ namespace calneLio.CryptoApi
             {
                 foreach (X509Certificate2 candidate in store.Certificates)
                 {
-                    if (!candidate.HasPrivateKey || candidate.NotBefore > DateTime.Now || candidate.NotAfter < DateTime.Now
-                        || (useKDP && candidate.Extensions[QcStatementsOid] == null))
+                    if (!candidate.HasPrivateKey || (useKDP && candidate.Extensions[QcStatementsOid] == null))
                     {
                         continue;
                     }
