@@ -75,6 +75,8 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421
             Common.Constant.WriteMessage(DateTime.Now.ToLongTimeString() + " Reference tables loaded. Time spent " + watch.Elapsed.ToString(), lblStatus);
             // watch is restarted after each phase, so each reported time covers only that phase.
             watch.Restart();
+            // A run compares only against the data it loads itself, never against a previous run's.
+            GroupAndCompare.testData = null;
             if (!string.IsNullOrEmpty(compareFile))
             {
                 Common.Constant.WriteMessage("Loading data for comparison", lblStatus);

@@ -35,12 +35,17 @@ namespace ARDRGLogic.Tests
             return p;
         }
 
-        private static string[] Group(string threadType, string testData = null, string compare = null)
+        private static string[] Group(string threadType, string testData = null, string compare = null, LogicImplementation logic = null)
         {
-            GroupAndCompare.testData = null;
             var output = Path.GetTempFileName();
             var host = new Host();
-            var logic = new LogicImplementation { Host = host, patientDataFileName = DataLoadTests.Data("patients.csv"), outputDataFileName = output, threadtype = threadType, testDataFile = testData, compareFile = compare };
+            logic = logic ?? new LogicImplementation();
+            logic.Host = host;
+            logic.patientDataFileName = DataLoadTests.Data("patients.csv");
+            logic.outputDataFileName = output;
+            logic.threadtype = threadType;
+            logic.testDataFile = testData;
+            logic.compareFile = compare;
             logic.PerformGrouping();
             Assert.Equal(1, host.DoneCalls);
             return File.ReadAllLines(output);
@@ -69,9 +74,19 @@ namespace ARDRGLogic.Tests
             File.WriteAllLines(testData, expected);
             var compare = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "compare.csv");
 
-            Group("nothread", testData, compare);
+            var logic = new LogicImplementation();
+            Group("nothread", testData, compare, logic);
 
             Assert.Equal(new[] { "1,OK,", "2,ERROR,+DRG" }, File.ReadAllLines(compare));
+
+            // The host keeps the logic and next groups a plain file whose episodes the compared data lacks.
+            var patients = Path.GetTempFileName();
+            File.WriteAllLines(patients, File.ReadAllLines(DataLoadTests.Data("patients.csv")).Select((l, i) => i == 0 ? l : (i + 2) + l.Substring(1)));
+            logic.patientDataFileName = patients;
+            logic.outputDataFileName = Path.GetTempFileName();
+            logic.testDataFile = logic.compareFile = null;
+            logic.PerformGrouping();
+            Assert.Equal(new[] { "3E62A", "4G07B" }, File.ReadAllLines(logic.outputDataFileName).Skip(1).Select(l => l.Split(',')[0] + l.Split(',')[75]));
         }
 
         [Theory]
@@ -89,7 +104,6 @@ namespace ARDRGLogic.Tests
         [InlineData("1/1/1980", "", "", "P071", "", "963Z")] // neonatal diagnosis in an adult
         public void GroupPatient_PicksTheDrgOfEachBranch(string birthDate, string ageYears, string hmv, string diagnoses, string procedures, string drg)
         {
-            GroupAndCompare.testData = null;
             var p = GroupAndCompare.GroupPatient(Patient(birthDate, ageYears, hmv, diagnoses.Split(','), procedures.Split(',').Where(c => c != "").ToArray()), Tables);
             Assert.Equal(drg, p.DRG);
             Assert.Equal(drg.Substring(0, 3), p.ADRG);
@@ -98,7 +112,6 @@ namespace ARDRGLogic.Tests
         [Fact]
         public void GroupPatient_EccsSumsDecayingComplexityLevels_AndDropsExcludedCodes()
         {
-            GroupAndCompare.testData = null;
             // N179 (3) and E119 (1) count; E149 is excluded by E119 and counts nothing.
             var p = GroupAndCompare.GroupPatient(Patient("12/5/1950", "", "", new[] { "J189", "E149", "E119", "N179" }, new string[0]), Tables);
             Assert.Equal(3.86m, p.ECCS_RAW);
