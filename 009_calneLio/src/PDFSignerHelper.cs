@@ -65,6 +65,7 @@ namespace calneLio
                                                                                                         tempMemoryStream,
                                                                                                         '\0');
                 iTextSharp.text.pdf.PdfSignatureAppearance appearance = stamper.SignatureAppearance;
+                appearance.Reason = signReason;
                 if (location.mmToPixel)
                 {
                     CorrectLocation(ref location);

@@ -25,7 +25,7 @@ namespace calneLioExample
 
             byte[] signed = signer.SignPDFDocFileByteArray(ref thumbprint, location, apperance, File.ReadAllBytes(args[0]), true);
             File.WriteAllBytes(args[1], signed);
-            Console.WriteLine("Signed " + args[1] + " with certificate " + thumbprint);
+            Console.WriteLine("Signed " + args[1]);
             Console.WriteLine(signer.ShowSignatureProperties(Convert.ToBase64String(signed)));
 
             Console.WriteLine(signer.SignXMLEnveloped("<Izvid><Pacient>12345</Pacient></Izvid>", thumbprint));

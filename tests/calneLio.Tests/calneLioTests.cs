@@ -16,18 +16,19 @@ using Xunit;
 
 namespace calneLio.Tests
 {
-    /// <summary>The test certificates, the qualified signer in Mono's CurrentUser\My, and the running upload stand-in.</summary>
+    /// <summary>The test certificates, the qualified signer and a plain one in Mono's CurrentUser\My, and the running upload stand-in.</summary>
     public class Signer : IDisposable
     {
         public const string Url = "https://127.0.0.1:48445/emo";
         public readonly X509Certificate2 Certificate;
+        public readonly X509Certificate2 Plain;
         private readonly Process service;
 
         public Signer()
         {
             var dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "certs");
             // A store of the tests' own, new each run (Mono keeps CurrentUser\My under XDG_CONFIG_HOME,
-            // which certmgr inherits), so that the signer is the only certificate in it.
+            // which certmgr inherits), so that it holds only this run's certificates.
             var store = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "store");
             if (Directory.Exists(store))
             {
@@ -35,14 +36,18 @@ namespace calneLio.Tests
             }
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", store);
             StandInProcess.Run("bash", "make-certs.sh \"" + dir + "\"").WaitForExit();
-            var certmgr = StandInProcess.Run("certmgr", "-add -c -p test My \"" + Path.Combine(dir, "signer.p12") + "\"");
-            var said = certmgr.StandardOutput.ReadToEnd();
-            certmgr.WaitForExit();
-            if (certmgr.ExitCode != 0)
+            foreach (var p12 in new[] { "signer.p12", "client.p12" })
             {
-                throw new InvalidOperationException(said);
+                var certmgr = StandInProcess.Run("certmgr", "-add -c -p test My \"" + Path.Combine(dir, p12) + "\"");
+                var said = certmgr.StandardOutput.ReadToEnd();
+                certmgr.WaitForExit();
+                if (certmgr.ExitCode != 0)
+                {
+                    throw new InvalidOperationException(said);
+                }
             }
             Certificate = new X509Certificate2(Path.Combine(dir, "signer.p12"), "test");
+            Plain = new X509Certificate2(Path.Combine(dir, "client.p12"), "test");
             var server = new X509Certificate2(Path.Combine(dir, "server.crt"));
             ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) =>
                 certificate != null && new X509Certificate2(certificate).Thumbprint == server.Thumbprint;
@@ -128,28 +133,47 @@ namespace calneLio.Tests
         }
 
         [Fact]
-        public void SignPDFDocFile_SignsTheFile()
+        public void VirtualCertificateAfterAThumbprintCall_SignsWithItsOwnCertificate_AndLeavesTheNextThumbprintCallAlone()
+        {
+            string thumbprint = signer.Certificate.Thumbprint;
+            pdfSign.SignPDFDocFileByteArray(ref thumbprint, Box(), Look(), pdf, false);
+
+            string signed = pdfSign.SignPDFDocFileByteArray(Convert.ToBase64String(signer.Plain.RawData), new DMSVirCertifikata(), Box(), Look(), Convert.ToBase64String(pdf), false);
+            AssertSignedWithText(Convert.FromBase64String(signed), "Podpisnik: Blagajna 12345678");
+
+            AssertSignedWithText(pdfSign.SignPDFDocFileByteArray(ref thumbprint, Box(), Look(), pdf, false), "Podpisnik: Testni Podpisnik");
+        }
+
+        [Fact]
+        public void SignPDFDocFile_SignsTheFile_WithItsReason()
         {
             string thumbprint = signer.Certificate.Thumbprint;
             pdfSign.SignPDFDocFileByteArray(ref thumbprint, Box(), Look(), pdf, true);
             var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "sample.pdf");
 
-            string signed = pdfSign.SignPDFDocFile(new Location { lowerLeftX = 20, lowerLeftY = 20, upperRightX = 200, upperRightY = 80 }, "Izvid", file);
+            string signed = pdfSign.SignPDFDocFile(new Location { lowerLeftX = 20, lowerLeftY = 20, upperRightX = 200, upperRightY = 80 }, "Napotnica", file);
 
-            Assert.Contains("Testni Podpisnik", pdfSign.ShowSignatureProperties(signed));
+            string properties = pdfSign.ShowSignatureProperties(signed);
+            Assert.Contains("Testni Podpisnik", properties);
+            Assert.Contains("Razlog: Napotnica", properties);
         }
 
         [Fact]
-        public void SignArrayPDF_SignsTheGoodDocuments_AndGivesTheBadOneItsError()
+        public void SignArrayPDF_SignsTheGoodDocumentsInTheCallersBox_AndGivesTheBadOneItsError()
         {
             string thumbprint = signer.Certificate.Thumbprint;
-            IPdfSignObject[] pdfs = { new PdfSignObject { id = "1", byteArrayPdf = pdf }, new PdfSignObject { id = "2", byteArrayPdf = Encoding.ASCII.GetBytes("ni pdf") } };
+            IPdfSignObject[] pdfs = { new PdfSignObject { id = "1", byteArrayPdf = pdf }, new PdfSignObject { id = "2", byteArrayPdf = Encoding.ASCII.GetBytes("ni pdf") }, new PdfSignObject { id = "3", byteArrayPdf = pdf }, new PdfSignObject { id = "4", byteArrayPdf = pdf } };
 
             pdfSign.SignArrayPDF(ref thumbprint, Box(), Look(), ref pdfs, false);
 
-            Assert.Null(pdfs[0].error);
-            AssertSignedWithText(pdfs[0].byteArrayPdf, "Podpisnik: Testni Podpisnik");
             Assert.False(string.IsNullOrEmpty(pdfs[1].error));
+            foreach (var signed in new[] { pdfs[0], pdfs[2], pdfs[3] })
+            {
+                Assert.Null(signed.error);
+                AssertSignedWithText(signed.byteArrayPdf, "Podpisnik: Testni Podpisnik");
+                // 20 20 90 45 mm in points
+                Assert.Matches(@"/Rect\s*\[\s*57\s+57\s+255\s+128\s*\]", Encoding.GetEncoding("ISO-8859-1").GetString(signed.byteArrayPdf));
+            }
         }
 
         [Fact]

@@ -11,13 +11,16 @@ namespace calneLio.CryptoApi
         private const string QcStatementsOid = "1.3.6.1.5.5.7.1.3";
 
         /// <summary>
-        /// Finds a certificate with a private key (qualified when useKDP is set): by
-        /// thumbprint when one is given, else by the base64 certificate value, else the first
-        /// usable one, whose thumbprint is then written back. cert is null when none fits.
+        /// Finds a certificate with a private key (qualified when useKDP is set): by the base64
+        /// certificate value when one is given, else by thumbprint, else the first usable one,
+        /// whose thumbprint is then written back. cert is null when none fits. A value serves
+        /// one lookup only: it is cleared, so that it cannot decide a later call's certificate.
         /// </summary>
         internal static void FindCertificate(ref X509Certificate2 cert, ref string thumbprint, ref string certValue, bool useKDP, DMSVirCertifikata virCertifikata)
         {
             cert = null;
+            string value = certValue;
+            certValue = null;
             var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadOnly);
             try
@@ -28,17 +31,17 @@ namespace calneLio.CryptoApi
                     {
                         continue;
                     }
-                    if (!string.IsNullOrEmpty(thumbprint))
+                    if (!string.IsNullOrEmpty(value))
                     {
-                        if (string.Equals(candidate.Thumbprint, thumbprint.Replace(" ", ""), StringComparison.OrdinalIgnoreCase))
+                        if (Convert.ToBase64String(candidate.RawData) == value)
                         {
                             cert = candidate;
                             return;
                         }
                     }
-                    else if (!string.IsNullOrEmpty(certValue))
+                    else if (!string.IsNullOrEmpty(thumbprint))
                     {
-                        if (Convert.ToBase64String(candidate.RawData) == certValue)
+                        if (string.Equals(candidate.Thumbprint, thumbprint.Replace(" ", ""), StringComparison.OrdinalIgnoreCase))
                         {
                             cert = candidate;
                             return;

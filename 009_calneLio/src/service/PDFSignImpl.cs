@@ -45,7 +45,9 @@ namespace calneLio.service
             {
                 try
                 {
-                    pdf.byteArrayPdf = PDFSignerHelper.SignPDFDocFileByteArray(ref thumbprint, location, apperance, pdf.byteArrayPdf, useKDP);
+                    // Each document gets its own copy of the caller's box, because signing converts the box in place.
+                    ILocation box = new Location { lowerLeftX = location.lowerLeftX, lowerLeftY = location.lowerLeftY, upperRightX = location.upperRightX, upperRightY = location.upperRightY, mmToPixel = location.mmToPixel, oneBeforeLastPage = location.oneBeforeLastPage, lastPage = location.lastPage, pageNo = location.pageNo };
+                    pdf.byteArrayPdf = PDFSignerHelper.SignPDFDocFileByteArray(ref thumbprint, box, apperance, pdf.byteArrayPdf, useKDP);
                 }
                 catch (Exception ex)
                 {
