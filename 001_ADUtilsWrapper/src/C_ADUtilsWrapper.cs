@@ -198,9 +198,10 @@ namespace ADUtilsWrapper
                     connection.SessionOptions.QueryClientCertificate = (conn, trustedCAnames) => null;
                     connection.SessionOptions.SecureSocketLayer = useSSL;
                     connection.SessionOptions.ProtocolVersion = 3;
-                    // This cast relies on ADUtilsAuthType sharing numeric values with the
-                    // Protocols AuthType.
-                    connection.AuthType = (AuthType)authType;
+                    // ADUtilsAuthType and the Protocols AuthType number their members differently,
+                    // so each member maps to the AuthType of its name; None, which AuthType lacks,
+                    // binds as Basic, as AuthTypeToAuthenticationType treats None and Basic alike.
+                    connection.AuthType = authType == ADUtilsAuthType.None ? AuthType.Basic : (AuthType)Enum.Parse(typeof(AuthType), authType.ToString());
 
                     connection.Bind(credentials);
                 }

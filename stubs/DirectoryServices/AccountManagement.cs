@@ -25,7 +25,8 @@ namespace System.DirectoryServices.AccountManagement
         {
             try
             {
-                LdapSession.Open("LDAP://" + name, userName, password, AuthenticationTypes.Secure).Disconnect();
+                LdapSession.Open("LDAP://" + name, userName, password, AuthenticationTypes.Secure);
+                LdapSession.Release();
                 return true;
             }
             catch (DirectoryServicesCOMException e) when (e.ExtendedError == Novell.Directory.Ldap.LdapException.INVALID_CREDENTIALS)

@@ -3,11 +3,16 @@
 // handed on to Novell.Directory.Ldap: simple binds with the entry's user name and password (or an
 // anonymous bind when none is given), base and subtree searches. Bind failures surface as
 // DirectoryServicesCOMException carrying the server's diagnostic text as ExtendedErrorMessage.
+// Each server gets one connection for the life of the process, bound anew for every operation,
+// because Novell's disconnect races its own reader thread under Mono and can end the process.
+// A path on port 636 (or LDAPS://) speaks LDAPS, checking the server's certificate against the
+// machine's trusted roots.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Runtime.InteropServices;
+using System.Threading;
 using Novell.Directory.Ldap;
 
 namespace System.DirectoryServices
@@ -51,6 +56,52 @@ namespace System.DirectoryServices
     /// <summary>An LDAP path (LDAP://host[:port]/dn), its credentials, and the connection made from them.</summary>
     internal static class LdapSession
     {
+        // The open connection of each server; operations take turns on them, from Take to Release.
+        private static readonly Dictionary<string, LdapConnection> Connections = new Dictionary<string, LdapConnection>();
+
+        static LdapSession()
+        {
+            // A reader thread blocked on a TLS stream keeps its application domain from unloading.
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) =>
+            {
+                lock (Connections)
+                {
+                    foreach (var connection in Connections.Values)
+                    {
+                        if (connection.Connected)
+                        {
+                            connection.Disconnect();
+                        }
+                    }
+                }
+            };
+        }
+
+        /// <summary>The server's connection (made when there is none or the old one closed), held by this thread until Release.</summary>
+        internal static LdapConnection Take(string host, int port, bool secure)
+        {
+            Monitor.Enter(Connections);
+            try
+            {
+                string key = (secure ? "ldaps://" : "ldap://") + host + ":" + port;
+                LdapConnection connection;
+                if (!Connections.TryGetValue(key, out connection) || !connection.Connected)
+                {
+                    connection = new LdapConnection { SecureSocketLayer = secure };
+                    connection.Connect(host, port);
+                    Connections[key] = connection;
+                }
+                return connection;
+            }
+            catch
+            {
+                Monitor.Exit(Connections);
+                throw;
+            }
+        }
+
+        internal static void Release() => Monitor.Exit(Connections);
+
         internal static void ParsePath(string path, out string host, out int port, out string dn)
         {
             bool secure = path.StartsWith("LDAPS://", StringComparison.OrdinalIgnoreCase);
@@ -72,22 +123,28 @@ namespace System.DirectoryServices
             string host, dn;
             int port;
             ParsePath(path, out host, out port, out dn);
-            var connection = new LdapConnection();
             try
             {
-                connection.Connect(host, port);
-                bool anonymous = (authenticationType & AuthenticationTypes.Anonymous) != 0 || string.IsNullOrEmpty(username);
-                if (!anonymous && (authenticationType & AuthenticationTypes.Secure) != 0 && username.IndexOfAny(new[] { '\\', '@', '=' }) < 0)
+                var connection = Take(host, port, port == 636 || path.StartsWith("LDAPS://", StringComparison.OrdinalIgnoreCase));
+                try
                 {
-                    // A secure (Negotiate) bind takes a bare user name in the server's own domain.
-                    username += "@" + DnsDomain(connection);
+                    bool anonymous = (authenticationType & AuthenticationTypes.Anonymous) != 0 || string.IsNullOrEmpty(username);
+                    if (!anonymous && (authenticationType & AuthenticationTypes.Secure) != 0 && username.IndexOfAny(new[] { '\\', '@', '=' }) < 0)
+                    {
+                        // A secure (Negotiate) bind takes a bare user name in the server's own domain.
+                        username += "@" + DnsDomain(connection);
+                    }
+                    connection.Bind(3, anonymous ? "" : username, anonymous ? "" : password ?? "");
+                    return connection;
                 }
-                connection.Bind(3, anonymous ? "" : username, anonymous ? "" : password ?? "");
-                return connection;
+                catch
+                {
+                    Release();
+                    throw;
+                }
             }
             catch (LdapException e)
             {
-                connection.Disconnect();
                 throw ToComException(e);
             }
         }
@@ -264,11 +321,13 @@ namespace System.DirectoryServices
         {
             get
             {
-                Connect().Disconnect();
+                Connect();
+                LdapSession.Release();
                 return this;
             }
         }
 
+        /// <summary>The bound connection, held until LdapSession.Release.</summary>
         internal LdapConnection Connect() => LdapSession.Open(Path, Username, Password, AuthenticationType);
 
         internal string DistinguishedName
@@ -301,7 +360,7 @@ namespace System.DirectoryServices
             }
             finally
             {
-                connection.Disconnect();
+                LdapSession.Release();
             }
         }
 
@@ -442,8 +501,8 @@ namespace System.DirectoryServices
                         netBiosName = netBiosName ?? LdapSession.NetBiosName(connection);
                         values["msDS-PrincipalName"] = new object[] { netBiosName + "\\" + values["sAMAccountName"][0] };
                     }
-                    // The whole answer is read even when one entry is wanted: Novell's reader
-                    // thread fails when the connection closes while results still arrive.
+                    // The whole answer is read even when one entry is wanted: the next operation
+                    // binds the connection anew, which must wait until no answer is outstanding.
                     if (limit == 0 || found.Count < limit)
                     {
                         found.Add(new SearchResult(SearchRoot, prefix + entry.DN, values));
@@ -452,7 +511,7 @@ namespace System.DirectoryServices
             }
             finally
             {
-                connection.Disconnect();
+                LdapSession.Release();
             }
             return found;
         }

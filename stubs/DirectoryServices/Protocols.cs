@@ -1,6 +1,7 @@
 // Replacement of the members of System.DirectoryServices.Protocols that 001_ADUtilsWrapper calls
-// (Mono's copy is a stub), over Novell.Directory.Ldap: a connection to "host[:port]" and a simple
-// bind with the credential's user name and password.
+// (Mono's copy is a stub), over Novell.Directory.Ldap: the server's shared connection to
+// "host[:port]" (LDAPS when SecureSocketLayer is set) and a simple bind with the credential's user
+// name and password.
 using System;
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
@@ -63,23 +64,22 @@ namespace System.DirectoryServices.Protocols
             int colon = server.LastIndexOf(':');
             string host = colon < 0 ? server : server.Substring(0, colon);
             int port = colon < 0 ? (SessionOptions.SecureSocketLayer ? 636 : 389) : int.Parse(server.Substring(colon + 1));
-            var connection = new Novell.Directory.Ldap.LdapConnection { SecureSocketLayer = SessionOptions.SecureSocketLayer };
             try
             {
-                connection.Connect(host, port);
-                bool anonymous = AuthType == AuthType.Anonymous;
-                connection.Bind(SessionOptions.ProtocolVersion, anonymous ? "" : credential.UserName, anonymous ? "" : credential.Password);
+                var connection = LdapSession.Take(host, port, SessionOptions.SecureSocketLayer);
+                try
+                {
+                    bool anonymous = AuthType == AuthType.Anonymous;
+                    connection.Bind(SessionOptions.ProtocolVersion, anonymous ? "" : credential.UserName, anonymous ? "" : credential.Password);
+                }
+                finally
+                {
+                    LdapSession.Release();
+                }
             }
             catch (Novell.Directory.Ldap.LdapException e)
             {
                 throw new LdapException(e.ResultCode, e.Message, e.LdapErrorMessage);
-            }
-            finally
-            {
-                if (connection.Connected)
-                {
-                    connection.Disconnect();
-                }
             }
         }
 

@@ -6,6 +6,9 @@
 # Domain EXAMPLE / example.test, all passwords Geslo.1234. Directory content for the tests:
 #   users alice (in infSSO through the nested group SsoUporabniki), bob (in Racunovodstvo only),
 #   svcbind (the bind account); groups infSSO, SsoUporabniki (member of infSSO), Racunovodstvo.
+# LDAPS on 636 uses the certificate Samba makes from its own CA on first start; that CA joins the
+# machine's trusted roots (update-ca-certificates, whose hook hands it on to Mono's store), as a
+# Windows member trusts its domain's CA, so clients check the server's certificate as usual.
 # Usage: samba-ad.sh start|stop [DIR]
 set -eu
 repo=$(cd "$(dirname "$0")/../.." && pwd)
@@ -38,6 +41,11 @@ start() {
     echo $! >"$dir/samba.pid"
     for _ in $(seq 1 120); do listening && break; sleep 0.5; done
     listening || { echo "samba did not start; see $dir/samba.log" >&2; exit 1; }
+  fi
+  local ca=/usr/local/share/ca-certificates/samba-example-test.crt
+  if ! cmp -s "$dir/private/tls/ca.pem" "$ca"; then
+    cp "$dir/private/tls/ca.pem" "$ca"
+    update-ca-certificates >/dev/null 2>&1
   fi
   local H="-H $dir/private/sam.ldb"
   if ! samba-tool user list $H | grep -qx alice; then

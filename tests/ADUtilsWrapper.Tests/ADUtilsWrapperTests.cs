@@ -11,6 +11,8 @@ namespace ADUtilsWrapper.Tests
     public class Directory
     {
         public const string Domain = "127.0.0.1";
+        // The name the DC's LDAPS certificate carries.
+        public const string DomainName = "dc1.example.test";
         public const string Password = "Geslo.1234";
 
         public Directory()
@@ -83,6 +85,33 @@ namespace ADUtilsWrapper.Tests
             var error = wrapper.AuthenticateUserOld2(Directory.Domain, "EXAMPLE\\alice", "napacno", ADUtilsAuthType.Negotiate);
             Assert.StartsWith("Invalid Credentials (49: ", error);
             Assert.Contains("data 52e", error);
+            // None binds as Basic (a simple bind that checks the password), Anonymous binds without one.
+            Assert.StartsWith("Invalid Credentials (49: ", wrapper.AuthenticateUserOld2(Directory.Domain, "EXAMPLE\\nihce", "napacno", ADUtilsAuthType.None));
+            Assert.Equal("", wrapper.AuthenticateUserOld2(Directory.Domain, "EXAMPLE\\bob", Directory.Password, ADUtilsAuthType.None));
+            Assert.Equal("", wrapper.AuthenticateUserOld2(Directory.Domain, "EXAMPLE\\nihce", "napacno", ADUtilsAuthType.Anonymous));
+        }
+
+        [Fact]
+        public void SslInstances_ReachTheDirectoryOverLdaps()
+        {
+            Assert.True(factory.CreateInstance(true).AuthenticateUser(Directory.DomainName, "alice", Directory.Password).OperationStatus);
+            Assert.Equal("LDAP napaka (DS): Neveljavno uporabniško ime ali geslo!", factory.CreateInstance(true).AuthenticateUser(Directory.DomainName, "alice", "napacno").ErrorMessage);
+            Assert.True(factory.CreateBindInstance("svcbind", Directory.Password, true).IsSsoEnabledForDomainUser(Directory.DomainName, "alice"));
+            Assert.Equal("", factory.CreateInstance(true).AuthenticateUserOld2(Directory.DomainName, "EXAMPLE\\alice", Directory.Password, ADUtilsAuthType.Negotiate));
+        }
+
+        [Fact]
+        public void OneWrapperKeptByAHost_AnswersRightThroughHundredsOfCalls()
+        {
+            I_ADUtilsWrapper wrapper = BindWrapper();
+            for (int i = 0; i < 150; i++)
+            {
+                Assert.True(wrapper.AuthenticateUser(Directory.Domain, "alice", Directory.Password).OperationStatus);
+                Assert.False(wrapper.AuthenticateUser(Directory.Domain, "bob", "napacno").OperationStatus);
+                Assert.Equal(2, wrapper.GetGroupsForDomainUser(Directory.Domain, "alice").Length);
+                Assert.True(wrapper.IsSsoEnabledForDomainUser(Directory.Domain, "alice"));
+                Assert.False(wrapper.IsSsoEnabledForDomainUser(Directory.Domain, "bob"));
+            }
         }
 
         [Fact]
