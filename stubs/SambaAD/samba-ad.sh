@@ -44,6 +44,9 @@ start() {
   fi
   local ca=/usr/local/share/ca-certificates/samba-example-test.crt
   if ! cmp -s "$dir/private/tls/ca.pem" "$ca"; then
+    # An earlier directory's CA (same name, other key) leaves Mono's stores first: cert-sync would
+    # otherwise drop the new one from the BTLS store along with the old.
+    if [ -f "$ca" ]; then rm "$ca"; update-ca-certificates >/dev/null 2>&1; fi
     cp "$dir/private/tls/ca.pem" "$ca"
     update-ca-certificates >/dev/null 2>&1
   fi
