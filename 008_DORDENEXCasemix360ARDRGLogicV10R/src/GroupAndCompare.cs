@@ -102,11 +102,12 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421
         public static void LoadCompareData(string testDataFile, string compareFile, Label lblStatus)
         {
             testData = DataLoad.ReadPatientDataTest(testDataFile, lblStatus);
-            // With no compare file name, no directory is created; testData is still loaded.
+            // With no compare file name, or one without a folder, no directory is created;
+            // testData is still loaded.
             if (!string.IsNullOrEmpty(compareFile))
             {
                 string pathName = Path.GetDirectoryName(compareFile);
-                if (!Directory.Exists(pathName))
+                if (!string.IsNullOrEmpty(pathName) && !Directory.Exists(pathName))
                 {
                     Directory.CreateDirectory(pathName);
                 }
@@ -122,9 +123,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421
             PatientData p2 = p;
             if (testData != null)
             {
-                // The first reference record with a matching ID is used. The field reads below
-                // assume one exists, because p2test is not checked for null.
+                // The first reference record with a matching ID is used. An episode without one
+                // is left uncompared, as when no reference data is loaded.
                 PatientData p2test = testData.Where((PatientData r) => r.ID == p.ID).FirstOrDefault();
+                if (p2test == null)
+                {
+                    return p2;
+                }
 
                 // Each mismatch appends a "+FIELD" tag, so several mismatches join into one string
                 // such as "+DRG+G_LOS".

@@ -87,6 +87,41 @@ namespace ARDRGLogic.Tests
             logic.testDataFile = logic.compareFile = null;
             logic.PerformGrouping();
             Assert.Equal(new[] { "3E62A", "4G07B" }, File.ReadAllLines(logic.outputDataFileName).Skip(1).Select(l => l.Split(',')[0] + l.Split(',')[75]));
+
+            // Compared against reference data that lacks them, episodes 3 and 4 are left uncompared.
+            logic.testDataFile = testData;
+            logic.compareFile = compare;
+            logic.PerformGrouping();
+            Assert.Equal(new[] { "3", "4" }, File.ReadAllLines(compare));
+        }
+
+        [Fact]
+        public void ReadPatientDataTest_WritesEmptyFieldsBackEmpty()
+        {
+            // A result line with empty SEP_MODE, HMV and G_AGE to G_PDX (G_ADMW is text).
+            var lines = Group("nothread").Take(2).ToArray();
+            var fields = lines[1].Split(',');
+            foreach (var column in new[] { 3, 9, 77, 78, 79, 80, 81, 83, 84 })
+            {
+                fields[column] = "";
+            }
+            lines[1] = string.Join(",", fields);
+            var file = Path.GetTempFileName();
+            File.WriteAllLines(file, lines);
+
+            Assert.Equal(lines[1], DataLoad.ReadPatientDataTest(file, null)[0].OutputLine());
+        }
+
+        [Theory]
+        [InlineData(2, 3)] // leave days subtracted from the 5-day span
+        [InlineData(-1, 5)] // unknown leave days: the span
+        [InlineData(-4, -1)] // other negative leave days: no stay
+        public void GroupPatient_LengthOfStayTakesOnlyKnownLeaveDays(int leaveDays, int stay)
+        {
+            var p = Patient("12/5/1950", "", "", new[] { "J189" }, new string[0]);
+            p.LEAVEDAYS = leaveDays;
+
+            Assert.Equal(stay, GroupAndCompare.GroupPatient(p, Tables).C_LOS);
         }
 
         [Theory]

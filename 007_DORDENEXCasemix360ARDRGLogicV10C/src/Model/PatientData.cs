@@ -498,8 +498,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.Common.Model
         /// <summary>
         /// Reads a full output-format line of at least 158 columns, as written by OutputLine,
         /// including the grouping results. In this method an invalid SEP_MODE leaves both SEP_MODE
-        /// and SEP_MODE_entered unchanged. HMV_enteredEmpty, LEAVEDAYS_enteredEmpty and diags are
-        /// not set here.
+        /// and SEP_MODE_entered unchanged. LEAVEDAYS_enteredEmpty and diags are not set here.
         /// </summary>
         public PatientData ParseTest(string csvLine, Char columnSeparator, out String errorLabel, out Boolean isValid)
         {
@@ -571,6 +570,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.Common.Model
                     isValid = false;
                     return null;
                 }
+                HMV_enteredEmpty = (values[9] == String.Empty);
                 X11DDX1 = values[10];
                 X11DDX2 = values[11];
                 X11DDX3 = values[12];
@@ -1501,7 +1501,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.Common.Model
                        : SEP_DATE.ToString("d", CultureInfo.CreateSpecificCulture("es-ES"))) +
                    Constant.columnSeparator + (!String.IsNullOrEmpty(SEP_MODE_entered)
                        ? SEP_MODE_entered
-                       : SEP_MODE.ToString()) +
+                       : (SEP_MODE == -1 ? "" : SEP_MODE.ToString())) +
                    Constant.columnSeparator + (BIR_DATE == Convert.ToDateTime("0001-01-01")
                        ? ""
                        : BIR_DATE.ToString("d", CultureInfo.CreateSpecificCulture("es-ES"))) +
@@ -1578,14 +1578,14 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.Common.Model
 
                     + Constant.columnSeparator + DRG
                     + Constant.columnSeparator + MDC
-                    + Constant.columnSeparator + G_AGE.ToString()
-                    + Constant.columnSeparator + G_SEX.ToString()
-                    + Constant.columnSeparator + G_LOS.ToString()
-                    + Constant.columnSeparator + G_SDF.ToString()
-                    + Constant.columnSeparator + G_SEP_MODE.ToString()
+                    + Constant.columnSeparator + (G_AGE == -1 ? "" : G_AGE.ToString())
+                    + Constant.columnSeparator + (G_SEX == -1 ? "" : G_SEX.ToString())
+                    + Constant.columnSeparator + (G_LOS == -1 ? "" : G_LOS.ToString())
+                    + Constant.columnSeparator + (G_SDF == -1 ? "" : G_SDF.ToString())
+                    + Constant.columnSeparator + (G_SEP_MODE == -1 ? "" : G_SEP_MODE.ToString())
                     + Constant.columnSeparator + G_ADMW
-                    + Constant.columnSeparator + G_HMV.ToString()
-                    + Constant.columnSeparator + G_PDX.ToString()
+                    + Constant.columnSeparator + (G_HMV == -1 ? "" : G_HMV.ToString())
+                    + Constant.columnSeparator + (G_PDX == -1 ? "" : G_PDX.ToString())
                     + Constant.columnSeparator + (G_DDX1 == -1 ? "" : G_DDX1.ToString())
                     + Constant.columnSeparator + (G_DDX2 == -1 ? "" : G_DDX2.ToString())
                     + Constant.columnSeparator + (G_DDX3 == -1 ? "" : G_DDX3.ToString())

@@ -63,7 +63,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             {
                 local_record.C_LOS = -1;
             }
-            else if (local_record.SEP_DATE > local_record.ADM_DATE && (local_record.LEAVEDAYS_enteredEmpty || (!local_record.LEAVEDAYS_enteredEmpty && local_record.LEAVEDAYS < (local_record.SEP_DATE - local_record.ADM_DATE).Days)))
+            else if (local_record.SEP_DATE > local_record.ADM_DATE && (local_record.LEAVEDAYS_enteredEmpty || (!local_record.LEAVEDAYS_enteredEmpty && local_record.LEAVEDAYS >= 0 && local_record.LEAVEDAYS < (local_record.SEP_DATE - local_record.ADM_DATE).Days)))
             {
                 if (local_record.LEAVEDAYS_enteredEmpty)
                 {
@@ -71,7 +71,8 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                 }
                 else
                 {
-                    // Leave days are subtracted only when they are strictly fewer than the span.
+                    // Leave days are subtracted only when they are from 0 to strictly fewer than
+                    // the span; -1 (unknown) and other negative values go to the branches below.
                     // Example: admitted 1 March, separated 11 March, 3 leave days gives 10 - 3 =
                     // 7.
                     local_record.C_LOS = (local_record.SEP_DATE - local_record.ADM_DATE).Days - local_record.LEAVEDAYS;
