@@ -50,9 +50,10 @@ namespace ADUtilsWrapper
         internal C_ADUtilsWrapper(ADUtilsContext adUtilsContext)
         {
             // Logging is switched on when no context is given. The log call that follows therefore
-            // runs before any other field is set.
+            // runs before any other field is set; then a new context's defaults stand in for it.
             debugLog = adUtilsContext?.DebugLog ?? true;
             Log($"ADUtilsWrapper({adUtilsContext?.ToString() ?? "(null)"}) v{typeof(C_ADUtilsWrapper).Assembly.GetName().Version?.ToString()}");
+            adUtilsContext = adUtilsContext ?? new ADUtilsContext();
 
             bindAnonymous = adUtilsContext.BindAnonymous;
             bindUsernameIsNull = !adUtilsContext.HasBindUsername;

@@ -154,6 +154,11 @@ namespace ADUtilsWrapper.Tests
             var text = File.ReadAllText(log);
             Assert.Contains("LDAP://127.0.0.1/RootDSE", text);
             Assert.Contains("LDAP napaka (DS): Neveljavno uporabniško ime ali geslo! / Invalid Credentials (0x8007052e / 0x31: ", text);
+
+            // Without a context the wrapper logs too, and works with the defaults.
+            File.Delete(log);
+            Assert.True(factory.CreateInstance((ADUtilsContext)null).AuthenticateUser(Directory.Domain, "alice", Directory.Password).OperationStatus);
+            Assert.Contains("ADUtilsWrapper((null))", File.ReadAllText(log));
         }
     }
 }
