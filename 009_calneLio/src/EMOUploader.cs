@@ -24,8 +24,10 @@ namespace calneLio
             get
             {
                 // The client is shared through a static field, so every uploader reuses one
-                // channel until it closes or faults, and only then is it rebuilt.
-                if(_EMOClient == null || _EMOClient.State == CommunicationState.Closed || _EMOClient.State == CommunicationState.Closing || _EMOClient.State == CommunicationState.Faulted)
+                // channel until it closes or faults, or another url or certificate is asked for,
+                // and only then is it rebuilt.
+                if(_EMOClient == null || _EMOClient.State == CommunicationState.Closed || _EMOClient.State == CommunicationState.Closing || _EMOClient.State == CommunicationState.Faulted
+                    || _EMOClient.Endpoint.Address.Uri != new Uri(Url) || _EMOClient.ClientCredentials.ClientCertificate.Certificate != EmoCert)
                 {
                     BasicHttpBinding httpBinding = new BasicHttpBinding();
                     httpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
@@ -39,9 +41,7 @@ namespace calneLio
                     endPointURL = new EndpointAddress(Url);
                     _EMOClient = new EMO_paketnaOddajaWS.PaketnaOddajaWSClient(httpBinding, endPointURL);
 
-                    // The certificate is read from the static EmoCert only when a new client is
-                    // built, so a different certificate on a later call has no effect until the
-                    // channel is rebuilt.
+                    // The certificate is read from the static EmoCert when a new client is built.
                     _EMOClient.ClientCredentials.ClientCertificate.Certificate = EmoCert;
                 }
                 return _EMOClient;

@@ -34,6 +34,7 @@ namespace calneLio
         private static bool bUseKDP = true;
         internal static string SignPDFDocFile(comVisible.ILocation location, string signReason, string pdfToSignFile)
         {
+            iTextSharp.text.pdf.PdfReader pdfReader = null;
             try
             {
                 X509CertificateParser certParser = new X509CertificateParser();
@@ -59,7 +60,7 @@ namespace calneLio
                 };
                 IExternalSignature externalSignature = new X509Certificate2Signature(cert, "SHA-256");
 
-                iTextSharp.text.pdf.PdfReader pdfReader = new iTextSharp.text.pdf.PdfReader(pdfToSignFile);
+                pdfReader = new iTextSharp.text.pdf.PdfReader(pdfToSignFile);
                 MemoryStream tempMemoryStream = new MemoryStream();
                 iTextSharp.text.pdf.PdfStamper stamper = iTextSharp.text.pdf.PdfStamper.CreateSignature(pdfReader,
                                                                                                         tempMemoryStream,
@@ -92,8 +93,12 @@ namespace calneLio
             finally
             {
                 // Clearing the certificate in finally makes the next call look it up again,
-                // whether this call succeeded or threw.
+                // whether this call succeeded or threw; the reader lets go of the file either way.
                 Cert = null;
+                if (pdfReader != null)
+                {
+                    pdfReader.Close();
+                }
             }
         }
         /// <summary>
@@ -186,10 +191,10 @@ namespace calneLio
                 int signPage = 1;
                 // Page choice order: one page before last, then last page, then pageNo when it is
                 // positive, otherwise page 1. With a one-page document the first option gives page
-                // 0.
+                // 1.
                 if (location.oneBeforeLastPage)
                 {
-                    signPage = pdfReader.NumberOfPages - 1;
+                    signPage = Math.Max(1, pdfReader.NumberOfPages - 1);
                 }
                 else if (location.lastPage)
                 {
@@ -388,7 +393,7 @@ namespace calneLio
                 int signPage = 1;
                 if (location.oneBeforeLastPage)
                 {
-                    signPage = pdfReader.NumberOfPages - 1;
+                    signPage = Math.Max(1, pdfReader.NumberOfPages - 1);
                 }
                 else if (location.lastPage)
                 {
@@ -564,7 +569,7 @@ namespace calneLio
                 int signPage = 1;
                 if (location.oneBeforeLastPage)
                 {
-                    signPage = pdfReader.NumberOfPages - 1;
+                    signPage = Math.Max(1, pdfReader.NumberOfPages - 1);
                 }
                 else if (location.lastPage)
                 {
@@ -679,15 +684,18 @@ namespace calneLio
                 // throw.
                 RSACryptoServiceProvider csp = (RSACryptoServiceProvider)cert.PrivateKey;
 
-                // The key is opened again by container name and key number (1 exchange, 2
-                // signature) so signing uses that CSP container directly. Where the key has no
-                // container name (Mono), that would open a new random key, so the certificate's
-                // own key signs.
+                // The key is opened again by provider, container name, key store and key number (1
+                // exchange, 2 signature) so signing uses that CSP container directly. Where the key
+                // has no container name (Mono), that would open a new random key, so the
+                // certificate's own key signs.
                 RSACryptoServiceProvider key = new RSACryptoServiceProvider(
                     new CspParameters
                     {
+                        ProviderType = csp.CspKeyContainerInfo.ProviderType,
+                        ProviderName = csp.CspKeyContainerInfo.ProviderName,
                         KeyContainerName = csp.CspKeyContainerInfo.KeyContainerName,
-                        KeyNumber = (int)(csp.CspKeyContainerInfo.KeyNumber == KeyNumber.Exchange ? 1 : 2)
+                        KeyNumber = (int)(csp.CspKeyContainerInfo.KeyNumber == KeyNumber.Exchange ? 1 : 2),
+                        Flags = csp.CspKeyContainerInfo.MachineKeyStore ? CspProviderFlags.UseMachineKeyStore : CspProviderFlags.NoFlags
                     }
                 );
                 signedXml.SigningKey = csp.CspKeyContainerInfo.KeyContainerName != null ? key : csp;

@@ -92,6 +92,8 @@ namespace iTextSharp.text.pdf
         public int NumberOfPages => Inner.NumberOfPages;
 
         public AcroFields AcroFields => new AcroFields(Inner.AcroFields);
+
+        public void Close() => Inner.Close();
     }
 
     public class AcroFields

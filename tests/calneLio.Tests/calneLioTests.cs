@@ -145,6 +145,17 @@ namespace calneLio.Tests
         }
 
         [Fact]
+        public void OneBeforeLastPage_OfAOnePageDocument_SignsItsOnlyPage()
+        {
+            string thumbprint = signer.Certificate.Thumbprint;
+            Func<ILocation> box = () => new Location { lowerLeftX = 20, lowerLeftY = 20, upperRightX = 90, upperRightY = 45, mmToPixel = true, oneBeforeLastPage = true };
+
+            AssertSignedWithText(pdfSign.SignPDFDocFileByteArray(ref thumbprint, box(), Look(), pdf, false), "Podpisnik: Testni Podpisnik");
+            string signed = pdfSign.SignPDFDocFileByteArray(Convert.ToBase64String(signer.Certificate.RawData), new DMSVirCertifikata(), box(), Look(), Convert.ToBase64String(pdf), true);
+            AssertSignedWithText(Convert.FromBase64String(signed), "Podpisnik: Testni Podpisnik");
+        }
+
+        [Fact]
         public void SignPDFDocFile_SignsTheFile_WithItsReason()
         {
             string thumbprint = signer.Certificate.Thumbprint;
