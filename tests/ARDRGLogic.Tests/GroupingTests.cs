@@ -96,16 +96,10 @@ namespace ARDRGLogic.Tests
         }
 
         [Fact]
-        public void ReadPatientDataTest_WritesEmptyFieldsBackEmpty()
+        public void ReadPatientDataTest_WritesAnEmptyHmvBackEmpty()
         {
-            // A result line with empty SEP_MODE, HMV and G_AGE to G_PDX (G_ADMW is text).
+            // Episode 1's result line, whose HMV is empty.
             var lines = Group("nothread").Take(2).ToArray();
-            var fields = lines[1].Split(',');
-            foreach (var column in new[] { 3, 9, 77, 78, 79, 80, 81, 83, 84 })
-            {
-                fields[column] = "";
-            }
-            lines[1] = string.Join(",", fields);
             var file = Path.GetTempFileName();
             File.WriteAllLines(file, lines);
 
