@@ -176,8 +176,8 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421
                         using (StreamWriter file = File.CreateText(outputDataFileName))
                         {
                             file.WriteLine(csvHeader);
-                            IThreadHandler threadHandlerPartion = ThreadHandlerFactory.CreateThreadHandler(threadType, lblStatus);
-                            threadHandlerPartion.Execute(patientData, referenceValues, file, null, lblStatus);
+                            IThreadHandler threadHandler = ThreadHandlerFactory.CreateThreadHandler(threadType, lblStatus);
+                            threadHandler.Execute(patientData, referenceValues, file, null, lblStatus);
                         }
                     }
                     else
@@ -191,8 +191,8 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421
                             fileCompare.WriteLine("id,result,errorsource");
                             // The thread handler writes all output lines through the shared
                             // writers, which close when Execute returns.
-                            IThreadHandler threadHandlerPartion = ThreadHandlerFactory.CreateThreadHandler(threadType, lblStatus);
-                            threadHandlerPartion.Execute(patientData, referenceValues, file, fileCompare, lblStatus);
+                            IThreadHandler threadHandler = ThreadHandlerFactory.CreateThreadHandler(threadType, lblStatus);
+                            threadHandler.Execute(patientData, referenceValues, file, fileCompare, lblStatus);
                         }
                     }
                     Common.Constant.WriteMessage("Grouped " + patientData.Count().ToString() + " patientrows", lblStatus);

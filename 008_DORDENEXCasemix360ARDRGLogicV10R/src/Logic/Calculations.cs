@@ -43,31 +43,29 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
         /// <summary>
         /// CalculateVariables
         /// </summary>
-        /// <param name="s"></param>
+        /// <param name="record"></param>
         /// <param name="referenceValues"></param>
         /// <returns></returns>
-        public static PatientData CalculateVariables(PatientData s, AllReferenceValues referenceValues)
+        public static PatientData CalculateVariables(PatientData record, AllReferenceValues referenceValues)
         {
-            // This is the same object as the input, so every field set below changes the caller's
-            // record as well.
-            PatientData local_record = s;
-            DateTime local_AUFNDAT;
+            // Every field set below changes the caller's record, which is also returned.
+            DateTime admissionDate;
 
             // DateTime's default value marks a date that was not supplied; -1 marks a length of
             // stay that could not be derived.
-            if (local_record.ADM_DATE == new DateTime(1, 1, 1) || local_record.SEP_DATE == new DateTime(1, 1, 1))
+            if (record.ADM_DATE == DateTime.MinValue || record.SEP_DATE == DateTime.MinValue)
             {
-                local_record.C_LOS = -1;
+                record.C_LOS = -1;
             }
-            else if (local_record.ADM_DATE > local_record.SEP_DATE)
+            else if (record.ADM_DATE > record.SEP_DATE)
             {
-                local_record.C_LOS = -1;
+                record.C_LOS = -1;
             }
-            else if (local_record.SEP_DATE > local_record.ADM_DATE && (local_record.LEAVEDAYS_enteredEmpty || (!local_record.LEAVEDAYS_enteredEmpty && local_record.LEAVEDAYS >= 0 && local_record.LEAVEDAYS < (local_record.SEP_DATE - local_record.ADM_DATE).Days)))
+            else if (record.SEP_DATE > record.ADM_DATE && (record.LEAVEDAYS_enteredEmpty || (!record.LEAVEDAYS_enteredEmpty && record.LEAVEDAYS >= 0 && record.LEAVEDAYS < (record.SEP_DATE - record.ADM_DATE).Days)))
             {
-                if (local_record.LEAVEDAYS_enteredEmpty)
+                if (record.LEAVEDAYS_enteredEmpty)
                 {
-                    local_record.C_LOS = (local_record.SEP_DATE - local_record.ADM_DATE).Days;
+                    record.C_LOS = (record.SEP_DATE - record.ADM_DATE).Days;
                 }
                 else
                 {
@@ -75,197 +73,197 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                     // the span; -1 (unknown) and other negative values go to the branches below.
                     // Example: admitted 1 March, separated 11 March, 3 leave days gives 10 - 3 =
                     // 7.
-                    local_record.C_LOS = (local_record.SEP_DATE - local_record.ADM_DATE).Days - local_record.LEAVEDAYS;
+                    record.C_LOS = (record.SEP_DATE - record.ADM_DATE).Days - record.LEAVEDAYS;
 
                 }
             }
 
-            else if (local_record.SEP_DATE > local_record.ADM_DATE && local_record.LEAVEDAYS == (local_record.SEP_DATE - local_record.ADM_DATE).Days)
+            else if (record.SEP_DATE > record.ADM_DATE && record.LEAVEDAYS == (record.SEP_DATE - record.ADM_DATE).Days)
             {
                 // Leave equal to the whole span counts as one day rather than zero.
-                local_record.C_LOS = 1;
+                record.C_LOS = 1;
             }
-            else if (local_record.SEP_DATE > local_record.ADM_DATE && local_record.LEAVEDAYS == -1)
+            else if (record.SEP_DATE > record.ADM_DATE && record.LEAVEDAYS == -1)
             {
-                local_record.C_LOS = (local_record.SEP_DATE - local_record.ADM_DATE).Days;
+                record.C_LOS = (record.SEP_DATE - record.ADM_DATE).Days;
 
             }
-            else if (local_record.SEP_DATE > local_record.ADM_DATE && (local_record.LEAVEDAYS < 0 || local_record.LEAVEDAYS > 9999))
+            else if (record.SEP_DATE > record.ADM_DATE && (record.LEAVEDAYS < 0 || record.LEAVEDAYS > 9999))
             {
-                local_record.C_LOS = -1;
+                record.C_LOS = -1;
             }
-            else if (local_record.SEP_DATE == local_record.ADM_DATE)
+            else if (record.SEP_DATE == record.ADM_DATE)
             {
                 // A same-day episode counts as one day.
-                local_record.C_LOS = 1;
+                record.C_LOS = 1;
             }
 
 
             // If both the computed and the supplied stay fall within 1 to 99999, the shorter one
             // is kept; otherwise whichever one is in range is used, or -1 when neither is.
-            if (((local_record.C_LOS >= 1 && local_record.C_LOS <= 99999) && (local_record.LOS >= 1 && local_record.LOS <= 99999)))
+            if (((record.C_LOS >= 1 && record.C_LOS <= 99999) && (record.LOS >= 1 && record.LOS <= 99999)))
             {
-                local_record.U_LOS = local_record.C_LOS <= local_record.LOS ? local_record.C_LOS : local_record.LOS;
+                record.U_LOS = record.C_LOS <= record.LOS ? record.C_LOS : record.LOS;
             }
-            else if (local_record.C_LOS >= 1 && local_record.C_LOS <= 99999)
+            else if (record.C_LOS >= 1 && record.C_LOS <= 99999)
             {
-                local_record.U_LOS = local_record.C_LOS;
+                record.U_LOS = record.C_LOS;
             }
-            else if ((local_record.C_LOS < 1 || local_record.C_LOS > 99999) && (local_record.LOS >= 1 && local_record.LOS <= 99999))
+            else if ((record.C_LOS < 1 || record.C_LOS > 99999) && (record.LOS >= 1 && record.LOS <= 99999))
             {
-                local_record.U_LOS = local_record.LOS;
+                record.U_LOS = record.LOS;
             }
-            else if ((local_record.C_LOS < 1 || local_record.C_LOS > 99999) && (local_record.LOS < 1 || local_record.LOS > 99999))
+            else if ((record.C_LOS < 1 || record.C_LOS > 99999) && (record.LOS < 1 || record.LOS > 99999))
             {
-                local_record.U_LOS = -1;
+                record.U_LOS = -1;
             }
 
 
-            if ((local_record.SEP_DATE != new DateTime(1, 1, 1) && local_record.ADM_DATE != new DateTime(1, 1, 1)) || local_record.U_LOS != -1)
+            if ((record.SEP_DATE != DateTime.MinValue && record.ADM_DATE != DateTime.MinValue) || record.U_LOS != -1)
             {
                 // A usable stay above one day marks the episode as not same-day, even when the
                 // dates are equal.
-                if (local_record.SEP_DATE > local_record.ADM_DATE || local_record.U_LOS > 1)
+                if (record.SEP_DATE > record.ADM_DATE || record.U_LOS > 1)
                 {
-                    local_record.C_SDF = 0;
+                    record.C_SDF = 0;
                 }
-                else if (local_record.SEP_DATE == local_record.ADM_DATE)
+                else if (record.SEP_DATE == record.ADM_DATE)
                 {
-                    local_record.C_SDF = 1;
+                    record.C_SDF = 1;
                 }
                 else
                 {
-                    local_record.C_SDF = -1;
+                    record.C_SDF = -1;
                 }
             }
             else
             {
-                local_record.C_SDF = -1;
+                record.C_SDF = -1;
             }
 
 
-            if ((local_record.C_SDF == 0 || local_record.C_SDF == 1) && (local_record.SDF == 0 || local_record.SDF == 1))
+            if ((record.C_SDF == 0 || record.C_SDF == 1) && (record.SDF == 0 || record.SDF == 1))
             {
                 // With two valid flags, 1 wins, so either source can mark the episode as same-day.
-                local_record.U_SDF = Math.Max(local_record.C_SDF, local_record.SDF);
+                record.U_SDF = Math.Max(record.C_SDF, record.SDF);
             }
-            else if ((local_record.C_SDF == 0 || local_record.C_SDF == 1) && (local_record.SDF != 0 && local_record.SDF != 1))
+            else if ((record.C_SDF == 0 || record.C_SDF == 1) && (record.SDF != 0 && record.SDF != 1))
             {
-                local_record.U_SDF = local_record.C_SDF;
+                record.U_SDF = record.C_SDF;
             }
-            else if ((local_record.C_SDF != 0 && local_record.C_SDF != 1) && (local_record.SDF == 0 || local_record.SDF == 1))
+            else if ((record.C_SDF != 0 && record.C_SDF != 1) && (record.SDF == 0 || record.SDF == 1))
             {
-                local_record.U_SDF = local_record.SDF;
+                record.U_SDF = record.SDF;
             }
             else
             {
-                local_record.U_SDF = -1;
+                record.U_SDF = -1;
             }
 
-            local_AUFNDAT = local_record.ADM_DATE;
+            admissionDate = record.ADM_DATE;
 
-            if (local_record.ADM_DATE == new DateTime(1, 1, 1) && (local_record.SEP_DATE != new DateTime(1, 1, 1)) && local_record.LOS != -1)
+            if (record.ADM_DATE == DateTime.MinValue && (record.SEP_DATE != DateTime.MinValue) && record.LOS != -1)
             {
-                if (local_record.LEAVEDAYS != -1)
+                if (record.LEAVEDAYS != -1)
                 {
                     // With no admission date, one is estimated by going back from separation by
                     // the stay, and by the leave days unless they are -1. Example: separated 20
                     // May, stay 5, leave 2 gives 13 May.
-                    local_AUFNDAT = local_record.SEP_DATE.AddDays(Convert.ToDouble((local_record.LOS * -1))).AddDays(Convert.ToDouble((local_record.LEAVEDAYS * -1)));
+                    admissionDate = record.SEP_DATE.AddDays(record.LOS * -1).AddDays(record.LEAVEDAYS * -1);
                 }
                 else
                 {
-                    local_AUFNDAT = local_record.SEP_DATE.AddDays(Convert.ToDouble(local_record.LOS * -1));
+                    admissionDate = record.SEP_DATE.AddDays(record.LOS * -1);
                 }
             }
-            if (local_record.BIR_DATE == new DateTime(1, 1, 1))
+            if (record.BIR_DATE == DateTime.MinValue)
             {
-                local_record.C_AGED = -1;
-                local_record.C_AGEY = -1;
+                record.C_AGED = -1;
+                record.C_AGEY = -1;
             }
             else
             {
                 // Age is counted in whole years once more than 365 days have passed, or more than
                 // 364 days when the year's February has 29 days; below that it is counted in days.
-                if (local_AUFNDAT > local_record.BIR_DATE && ((IsLeapYear(local_AUFNDAT) && (local_AUFNDAT - local_record.BIR_DATE).Days > 365) || (!IsLeapYear(local_AUFNDAT) && ((local_AUFNDAT - local_record.BIR_DATE).Days > 364))))
+                if (admissionDate > record.BIR_DATE && ((IsLeapYear(admissionDate) && (admissionDate - record.BIR_DATE).Days > 365) || (!IsLeapYear(admissionDate) && ((admissionDate - record.BIR_DATE).Days > 364))))
                 {
                     // Year difference minus one when the birthday has not yet been reached.
                     // Example: born 10 June 2000, admitted 9 June 2020 gives 19.
-                    int yearsOffset = local_AUFNDAT.Year - local_record.BIR_DATE.Year - (local_AUFNDAT.AddYears(-(local_AUFNDAT.Year - local_record.BIR_DATE.Year)) >= local_record.BIR_DATE ? 0 : 1);
-                    local_record.C_AGEY = yearsOffset;
-                    local_record.C_AGED = 0;
+                    int yearsOffset = admissionDate.Year - record.BIR_DATE.Year - (admissionDate.AddYears(-(admissionDate.Year - record.BIR_DATE.Year)) >= record.BIR_DATE ? 0 : 1);
+                    record.C_AGEY = yearsOffset;
+                    record.C_AGED = 0;
                 }
                 else
                 {
-                    if (local_AUFNDAT > local_record.BIR_DATE && ((IsLeapYear(local_AUFNDAT) && (local_AUFNDAT - local_record.BIR_DATE).Days <= 365) || (!IsLeapYear(local_AUFNDAT) && ((local_AUFNDAT - local_record.BIR_DATE).Days <= 364))))
+                    if (admissionDate > record.BIR_DATE && ((IsLeapYear(admissionDate) && (admissionDate - record.BIR_DATE).Days <= 365) || (!IsLeapYear(admissionDate) && ((admissionDate - record.BIR_DATE).Days <= 364))))
                     {
-                        local_record.C_AGEY = 0;
-                        local_record.C_AGED = (local_AUFNDAT - local_record.BIR_DATE).Days;
+                        record.C_AGEY = 0;
+                        record.C_AGED = (admissionDate - record.BIR_DATE).Days;
                     }
-                    else if (local_AUFNDAT == local_record.BIR_DATE)
+                    else if (admissionDate == record.BIR_DATE)
                     {
-                        local_record.C_AGEY = 0;
+                        record.C_AGEY = 0;
                         // Admission on the day of birth counts as one day of age, not zero.
-                        local_record.C_AGED = 1;
+                        record.C_AGED = 1;
                     }
-                    else if (local_AUFNDAT < local_record.BIR_DATE)
+                    else if (admissionDate < record.BIR_DATE)
                     {
-                        local_record.C_AGEY = -1;
-                        local_record.C_AGED = -1;
+                        record.C_AGEY = -1;
+                        record.C_AGED = -1;
                     }
                 }
             }
 
             // Computed ages take priority; supplied ages are used only when both computed values
             // are -1 and they pass the same year and day range checks.
-            if (local_record.C_AGEY != -1 || local_record.C_AGED != -1)
+            if (record.C_AGEY != -1 || record.C_AGED != -1)
             {
-                local_record.U_AGED = local_record.C_AGED;
-                local_record.U_AGEY = local_record.C_AGEY;
+                record.U_AGED = record.C_AGED;
+                record.U_AGEY = record.C_AGEY;
             }
-            else if ((local_record.AGEYEARS >= 1 && local_record.AGEYEARS <= 124 && (local_record.AGEDAYS == 0 || local_record.AGEDAYS == -1)) || (local_record.AGEYEARS == 0 && ((IsLeapYear(local_AUFNDAT) && local_record.AGEDAYS >= 1 && local_record.AGEDAYS <= 365) || (!IsLeapYear(local_AUFNDAT) && local_record.AGEDAYS >= 1 && local_record.AGEDAYS <= 364))))
+            else if ((record.AGEYEARS >= 1 && record.AGEYEARS <= 124 && (record.AGEDAYS == 0 || record.AGEDAYS == -1)) || (record.AGEYEARS == 0 && ((IsLeapYear(admissionDate) && record.AGEDAYS >= 1 && record.AGEDAYS <= 365) || (!IsLeapYear(admissionDate) && record.AGEDAYS >= 1 && record.AGEDAYS <= 364))))
             {
-                local_record.U_AGEY = local_record.AGEYEARS;
-                local_record.U_AGED = local_record.AGEDAYS;
+                record.U_AGEY = record.AGEYEARS;
+                record.U_AGED = record.AGEDAYS;
 
             }
             else
             {
-                local_record.U_AGED = -1;
-                local_record.U_AGEY = -1;
+                record.U_AGED = -1;
+                record.U_AGEY = -1;
             }
 
-            if (local_record.U_AGEY > 0)
+            if (record.U_AGEY > 0)
             {
-                local_record.C_ADMW = 0;
+                record.C_ADMW = 0;
             }
-            else if ((local_record.U_AGEY == 0) && (local_record.U_AGED > -1))
+            else if ((record.U_AGEY == 0) && (record.U_AGED > -1))
             {
                 // Weights from 100 to 399 count only when a diagnosis is in LOWADMWT. If the age
                 // is unknown, C_ADMW keeps whatever value it had before this call.
-                if ((local_record.ADM_WT >= 400 && local_record.ADM_WT <= 9999) || (local_record.ADM_WT >= 100 && local_record.ADM_WT <= 399 && (CheckDiags(local_record, referenceValues))))
+                if ((record.ADM_WT >= 400 && record.ADM_WT <= 9999) || (record.ADM_WT >= 100 && record.ADM_WT <= 399 && (CheckDiags(record, referenceValues))))
                 {
-                    local_record.C_ADMW = local_record.ADM_WT;
+                    record.C_ADMW = record.ADM_WT;
                 }
-                else if (local_record.ADM_WT == 0)
+                else if (record.ADM_WT == 0)
                 {
                     // A zero weight is replaced by 2500.
-                    local_record.C_ADMW = 2500;
+                    record.C_ADMW = 2500;
                 }
                 else
                 {
-                    local_record.C_ADMW = 0;
+                    record.C_ADMW = 0;
                 }
             }
 
-            local_record.U_ADMW = local_record.C_ADMW;
+            record.U_ADMW = record.C_ADMW;
 
             // An HMV value outside 0 to 9999 is reset to 0.
-            if (local_record.HMV < 0 || local_record.HMV > 9999)
+            if (record.HMV < 0 || record.HMV > 9999)
             {
-                local_record.HMV = 0;
+                record.HMV = 0;
             }
-            return local_record;
+            return record;
         }
 
         /// <summary>
@@ -278,7 +276,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
         {
             // Null or empty diagnosis slots are passed to Contains as they are, so the outcome for
             // them depends on what the LOWADMWT set holds.
-            bool local_check = false;
+            bool inLowAdmissionWeightList = false;
             //Zentrale Referenztabelle "LOWADMWT"
             if (referenceValues.Edit["LOWADMWT"].Contains(record.X11DDX1) || referenceValues.Edit["LOWADMWT"].Contains(record.X11DDX2) ||
                 referenceValues.Edit["LOWADMWT"].Contains(record.X11DDX3) || referenceValues.Edit["LOWADMWT"].Contains(record.X11DDX4) ||
@@ -297,28 +295,27 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                 referenceValues.Edit["LOWADMWT"].Contains(record.X11DDX29) || referenceValues.Edit["LOWADMWT"].Contains(record.X11DDX30)
                 )
             {
-                local_check = true;
+                inLowAdmissionWeightList = true;
             }
-            return local_check;
+            return inLowAdmissionWeightList;
         }
 
         /// <summary>
         /// Calculate ECCS
         /// </summary>
-        /// <param name="p"></param>
+        /// <param name="record"></param>
         /// <param name="referenceValues"></param>
         /// <returns></returns>
-        public static PatientData CalculateECCS(PatientData p, AllReferenceValues referenceValues)
+        public static PatientData CalculateECCS(PatientData record, AllReferenceValues referenceValues)
         {
-            PatientData local_rec = p;
-            List<string> duplicates = local_rec.diags.GroupBy(x => x.Code).Where(g => g.Count() > 1).Select(y => y.Key).ToList();
-            List<DiagData> diags_hilf;
+            List<string> duplicates = record.diags.GroupBy(x => x.Code).Where(g => g.Count() > 1).Select(y => y.Key).ToList();
+            List<DiagData> repeatedDiags;
             for (int i = 0; i < duplicates.Count(); i++)
             {
                 // Among repeated codes, the first entry still at -1 keeps that value and the rest
                 // are set to 0, so each code is scored once.
-                diags_hilf = local_rec.diags.Where(x => x.Code == duplicates[i] && x.Dclvalue == -1).Skip(1).ToList();
-                diags_hilf.ForEach(x =>
+                repeatedDiags = record.diags.Where(x => x.Code == duplicates[i] && x.Dclvalue == -1).Skip(1).ToList();
+                repeatedDiags.ForEach(x =>
                 {
                     x.Dclvalue = 0;
                 });
@@ -326,64 +323,64 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
 
             foreach (var entry in referenceValues.DCLCondExcl)
             {
-                int count1 = local_rec.diags.Where(x => x.Code == entry.Key).Select(x => x).Count();
-                int count2 = local_rec.diags.Where(x => x.Code == entry.Value).Select(x => x).Count();
-                if (count1 > 0 && count2 > 0)
+                int keyCount = record.diags.Where(x => x.Code == entry.Key).Count();
+                int excludedCount = record.diags.Where(x => x.Code == entry.Value).Count();
+                if (keyCount > 0 && excludedCount > 0)
                 {
                     // When both codes of an exclusion pair are present, only the first entry with
                     // the second code is set to 0; any later duplicates of it are left unchanged.
-                    local_rec.diags.Find(x => x.Code == entry.Value).Dclvalue = 0;
+                    record.diags.Find(x => x.Code == entry.Value).Dclvalue = 0;
                 }
             }
 
             DCL_Matrix rules;
             // Without a matrix for the ADRG, every diagnosis still at -1 scores 0; with one, codes
             // that are not in it also score 0.
-            bool found = referenceValues.DCLMatrix.TryGetValue(local_rec.ADRG, out rules);
+            bool found = referenceValues.DCLMatrix.TryGetValue(record.ADRG, out rules);
             if (found)
             {
-                for (int i = 0; i < local_rec.diags.Count(); i++)
+                for (int i = 0; i < record.diags.Count(); i++)
                 {
-                    if (local_rec.diags[i].Dclvalue == -1)
+                    if (record.diags[i].Dclvalue == -1)
                     {
                         int currentValue;
-                        bool found2 = rules.TryGetValue(local_rec.diags[i].Code, out currentValue);
-                        if (found2)
+                        bool inMatrix = rules.TryGetValue(record.diags[i].Code, out currentValue);
+                        if (inMatrix)
                         {
-                            local_rec.diags[i].Dclvalue = currentValue;
+                            record.diags[i].Dclvalue = currentValue;
                         }
                         else
                         {
-                            local_rec.diags[i].Dclvalue = 0;
+                            record.diags[i].Dclvalue = 0;
                         }
                     }
                 }
             }
             else
             {
-                for (int i = 0; i < local_rec.diags.Count(); i++)
+                for (int i = 0; i < record.diags.Count(); i++)
                 {
-                    if (local_rec.diags[i].Dclvalue == -1)
+                    if (record.diags[i].Dclvalue == -1)
                     {
-                        local_rec.diags[i].Dclvalue = 0;
+                        record.diags[i].Dclvalue = 0;
                     }
                 }
             }
             // Sorting from highest to lowest value makes the largest values get the largest
             // weights in the decaying sum that follows.
-            local_rec.diags = local_rec.diags.OrderByDescending(x => x.Dclvalue).ToList();
+            record.diags = record.diags.OrderByDescending(x => x.Dclvalue).ToList();
             decimal calculatedECCS = 0;
-            for (int i = 0; i < local_rec.diags.Count(); i++)
+            for (int i = 0; i < record.diags.Count(); i++)
             {
                 // Each value is weighted by 0.86 raised to its rank. Example: values 3, 2, 1 give
                 // 3 + 1.72 + 0.7396 = 5.4596.
-                calculatedECCS += (Convert.ToDecimal(((local_rec.diags[i].Dclvalue) * Math.Pow(0.86, (double)i))));
+                calculatedECCS += Convert.ToDecimal(record.diags[i].Dclvalue * Math.Pow(0.86, i));
             }
-            local_rec.ECCS_RAW = Math.Round(calculatedECCS, 6, MidpointRounding.AwayFromZero);
+            record.ECCS_RAW = Math.Round(calculatedECCS, 6, MidpointRounding.AwayFromZero);
             // Rounded to the nearest half, with midpoints rounded away from zero. Example: 5.4596
             // becomes 5.5, and 5.25 becomes 5.5.
-            local_rec.ECCS_RND = Math.Round(calculatedECCS * 2, MidpointRounding.AwayFromZero) / 2;
-            return local_rec;
+            record.ECCS_RND = Math.Round(calculatedECCS * 2, MidpointRounding.AwayFromZero) / 2;
+            return record;
         }
     }
 }
