@@ -436,9 +436,8 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
         /// Sets ADRG from the MDC, the pre-MDC decision, the procedures and the ADRG tables, then
         /// computes ECCS for that ADRG, so that Drg.ExecuteDrg can pick the DRG.
         /// </summary>
-        public static PatientData ExecuteADrg(PatientData s, AllReferenceValues referenceValues)
+        public static PatientData ExecuteADrg(PatientData actData, AllReferenceValues referenceValues)
         {
-            PatientData actData = s;
             actData.ADRG = actData.MDC == "00" ? PreMdcADrg(actData, referenceValues) : MdcADrg(actData, referenceValues);
             return Calculations.CalculateECCS(actData, referenceValues);
         }

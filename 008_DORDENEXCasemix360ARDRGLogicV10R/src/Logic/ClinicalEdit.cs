@@ -22,9 +22,8 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
         /// entry. Those fields must be cleared before the call if an object is edited more than
         /// once. Moving a block earlier or later changes which flag survives.
         /// </summary>
-        public static PatientData ExecuteClinicalEdit(PatientData s, AllReferenceValues referenceValues)
+        public static PatientData ExecuteClinicalEdit(PatientData patientData, AllReferenceValues referenceValues)
         {
-            PatientData patientData = s;
             // Age edits start here. They run first because the sex, duplicate and validity edits
             // below overwrite them. Each of the thirty slots is tested on its own and writes only
             // its own G_DDXn, so the order of the slots within a group does not matter. A null or

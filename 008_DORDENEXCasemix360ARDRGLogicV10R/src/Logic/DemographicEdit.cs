@@ -11,10 +11,8 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
         /// The checks run in a fixed order because later steps read flags and derived values set by
         /// earlier ones. The method returns p, with its flags and U_ADMW updated.
         /// </summary>
-        public static PatientData ExecuteDemographicEdit(PatientData s, AllReferenceValues referenceValues)
+        public static PatientData ExecuteDemographicEdit(PatientData p, AllReferenceValues referenceValues)
         {
-
-            PatientData p = s;
 
             // Age is invalid when both parts are missing (-1) or both are zero. Later checks only
             // run while G_AGE is still 0, so the first failure wins.

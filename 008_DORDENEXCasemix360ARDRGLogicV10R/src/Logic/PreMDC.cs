@@ -16,10 +16,8 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
         /// matches, MDC is returned exactly as it came in, and the "22" tests further down also
         /// read that incoming value.
         /// </summary>
-        public static PatientData ExecutePreMDC(PatientData s, AllReferenceValues referenceValues)
+        public static PatientData ExecutePreMDC(PatientData actData, AllReferenceValues referenceValues)
         {
-            PatientData actData = s;
-
             // Grouping error flags are checked before any code list, so a flagged episode gets
             // "00" whatever its procedures or diagnoses are. The first three branches all assign
             // "00", so their order among themselves does not affect the result.
