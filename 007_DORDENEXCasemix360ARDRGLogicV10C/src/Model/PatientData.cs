@@ -242,7 +242,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.Common.Model
                 }
                 // An empty date field is stored as 0001-01-01 (DateTime.MinValue), and OutputLine
                 // writes that value back as an empty field.
-                ADM_DATE = values[1] == String.Empty ? new DateTime(0001, 1, 1) : tmpDate;
+                ADM_DATE = values[1] == String.Empty ? DateTime.MinValue : tmpDate;
 
                 if (!(IsValidDate(values[2], out tmpDate)) && !(String.IsNullOrEmpty(values[2])))
                 {
@@ -250,7 +250,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.Common.Model
                     isValid = false;
                     return null;
                 }
-                SEP_DATE = values[2] == String.Empty ? new DateTime(0001, 1, 1) : tmpDate;
+                SEP_DATE = values[2] == String.Empty ? DateTime.MinValue : tmpDate;
 
                 // An out-of-range SEP_MODE does not reject the line. The raw text is kept in
                 // SEP_MODE_entered, and SEP_MODE is left with its previous value, which is 0 on a
@@ -270,7 +270,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.Common.Model
                     isValid = false;
                     return null;
                 }
-                BIR_DATE = values[4] == String.Empty ? new DateTime(0001, 1, 1) : tmpDate;
+                BIR_DATE = values[4] == String.Empty ? DateTime.MinValue : tmpDate;
 
                 if (IsValidNumber(values[5], null, null) || String.IsNullOrEmpty(values[5]))
                     ADM_WT = values[5] == String.Empty ? 0 : Convert.ToInt32(values[5]);
@@ -513,7 +513,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.Common.Model
                     isValid = false;
                     return null;
                 }
-                ADM_DATE = values[1] == String.Empty ? new DateTime(0001, 1, 1) : tmpDate;
+                ADM_DATE = values[1] == String.Empty ? DateTime.MinValue : tmpDate;
 
                 if (!(IsValidDate(values[2], out tmpDate)) && !(String.IsNullOrEmpty(values[2])))
                 {
@@ -521,7 +521,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.Common.Model
                     isValid = false;
                     return null;
                 }
-                SEP_DATE = values[2] == String.Empty ? new DateTime(0001, 1, 1) : tmpDate;
+                SEP_DATE = values[2] == String.Empty ? DateTime.MinValue : tmpDate;
 
                 if ((IsValidNumber(values[3], 0, 9)) || (String.IsNullOrEmpty(values[3])))
                 {
@@ -534,7 +534,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.Common.Model
                     isValid = false;
                     return null;
                 }
-                BIR_DATE = values[4] == String.Empty ? new DateTime(0001, 1, 1) : tmpDate;
+                BIR_DATE = values[4] == String.Empty ? DateTime.MinValue : tmpDate;
 
                 if (IsValidNumber(values[5], null, null) || String.IsNullOrEmpty(values[5]))
                     ADM_WT = values[5] == String.Empty ? 0 : Convert.ToInt32(values[5]);
@@ -1483,26 +1483,26 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.Common.Model
             // With "N", group separators are added, so 1234.5 becomes "1,234.5" for ECCS_RND. If
             // the column separator is also a comma, that output would split into extra columns
             // when it is read back.
+            var providerECCS_RAW = new CultureInfo("en-US", false).NumberFormat;
+            providerECCS_RAW.NumberDecimalDigits = 6;
             var providerECCS_RND = new CultureInfo("en-US", false).NumberFormat;
-            providerECCS_RND.NumberDecimalDigits = 6;
-            var provider2 = new CultureInfo("en-US", false).NumberFormat;
-            provider2.NumberDecimalDigits = 1;
+            providerECCS_RND.NumberDecimalDigits = 1;
             // The column order here must match the indexes read by ParseTest, which are 0 to 157,
             // because ParseTest reads a line that this method writes. Dates are written in the
             // es-ES short date form, which is dd/MM/yyyy and is one of the formats IsValidDate
             // accepts. DateTime.MinValue (0001-01-01) stands for a date that was entered empty and
             // is written back as an empty field.
             var outputLine = ID.ToString() +
-                   Constant.columnSeparator + (ADM_DATE == Convert.ToDateTime("0001-01-01")
+                   Constant.columnSeparator + (ADM_DATE == DateTime.MinValue
                        ? ""
                        : ADM_DATE.ToString("d", CultureInfo.CreateSpecificCulture("es-ES"))) +
-                   Constant.columnSeparator + (SEP_DATE == Convert.ToDateTime("0001-01-01")
+                   Constant.columnSeparator + (SEP_DATE == DateTime.MinValue
                        ? ""
                        : SEP_DATE.ToString("d", CultureInfo.CreateSpecificCulture("es-ES"))) +
                    Constant.columnSeparator + (!String.IsNullOrEmpty(SEP_MODE_entered)
                        ? SEP_MODE_entered
                        : (SEP_MODE == -1 ? "" : SEP_MODE.ToString())) +
-                   Constant.columnSeparator + (BIR_DATE == Convert.ToDateTime("0001-01-01")
+                   Constant.columnSeparator + (BIR_DATE == DateTime.MinValue
                        ? ""
                        : BIR_DATE.ToString("d", CultureInfo.CreateSpecificCulture("es-ES"))) +
                    Constant.columnSeparator + (ADM_WT_enteredEmpty ? "" : ADM_WT.ToString()) +
@@ -1657,8 +1657,8 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.Common.Model
                     + Constant.columnSeparator + (U_AGEY == -1 ? "" : U_AGEY.ToString())
                     + Constant.columnSeparator + (U_ADMW == -1 ? "" : U_ADMW.ToString())
                     + Constant.columnSeparator + (U_SDF == -1 ? "" : U_SDF.ToString())
-                    + Constant.columnSeparator + (ECCS_RND.ToString("N", provider2))
-                    + Constant.columnSeparator + (ECCS_RAW.ToString("N", providerECCS_RND));
+                    + Constant.columnSeparator + (ECCS_RND.ToString("N", providerECCS_RND))
+                    + Constant.columnSeparator + (ECCS_RAW.ToString("N", providerECCS_RAW));
 
             return outputLine;
         }
