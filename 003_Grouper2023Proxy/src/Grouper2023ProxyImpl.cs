@@ -4,7 +4,6 @@ using DORDENEX.Casemix360.ARDRGLogicV10.R20220421;
 using System;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 
 namespace Grouper2023Proxy
 {
@@ -14,7 +13,7 @@ namespace Grouper2023Proxy
     {
         public static string LogicReleaseDate = "20220421";
         private AllReferenceValues _allReferenceValues;
-        private Task _loadingAllReferenceValues = null;
+        private Task _loadingAllReferenceValues;
 
         public Grouper2023ProxyImpl()
         {
@@ -25,7 +24,7 @@ namespace Grouper2023Proxy
 
         private void LoadAllReferenceValues()
         {
-            _allReferenceValues = DataLoad.LoadReferenceData((Label)null, LogicReleaseDate);
+            _allReferenceValues = DataLoad.LoadReferenceData(null, LogicReleaseDate);
         }
 
         public Grouper2023ResultImpl GroupPatientDataRecord(string patientDataRecord)
