@@ -148,8 +148,8 @@ namespace ADUtilsWrapper
 
                     using (var ldapSearch = new DirectorySearcher(domainDirectoryEntry))
                     {
-                        var test = ldapSearch.FindOne();
-                        if (test == null)
+                        var searchResult = ldapSearch.FindOne();
+                        if (searchResult == null)
                         {
                             throw new InvalidOperationException("Poizvedba ni vrnila ustreznega odgovora.");
                         }
@@ -343,7 +343,7 @@ namespace ADUtilsWrapper
         private DirectoryEntry GetDomainDirectoryEntry(string domain)
         {
             domain = domain?.Trim();
-            string rDomain = GetLdapUriProtocol() + domain + GetLdapPort();
+            string domainUri = GetLdapUriProtocol() + domain + GetLdapPort();
 
             bool domainExists = false;
 
@@ -364,10 +364,10 @@ namespace ADUtilsWrapper
                     var dnsHostName = de.Properties["dnsHostName"].Value.ToString();
                     Log(dnsHostName);
 
-                    rDomain = GetLdapUriProtocol() + string.Join("", dnsHostName + GetLdapPort(), "/").TrimStart('/') + defaultNamingContext;
-                    Log(rDomain);
+                    domainUri = GetLdapUriProtocol() + string.Join("", dnsHostName + GetLdapPort(), "/").TrimStart('/') + defaultNamingContext;
+                    Log(domainUri);
 
-                    domainExists = DomainExists(rDomain);
+                    domainExists = DomainExists(domainUri);
                 }
             }
             catch (Exception exception)
@@ -381,7 +381,7 @@ namespace ADUtilsWrapper
                 // The returned entry uses the configured bind identity, not the anonymous RootDSE
                 // bind. The caller owns it and must dispose it.
                 var bindType = AuthTypeToAuthenticationType(UseBindAnonymous() ? ADUtilsAuthType.Anonymous : ADUtilsAuthType.Negotiate);
-                return new DirectoryEntry(rDomain, GetBindUsername(), GetBindPassword(), bindType);
+                return new DirectoryEntry(domainUri, GetBindUsername(), GetBindPassword(), bindType);
             }
 
             return null;
@@ -745,9 +745,9 @@ namespace ADUtilsWrapper
         [Obsolete]
         private string GetCurrentDomainName()
         {
-            using (var rDSE = new DirectoryEntry(ldapUriProtocol + ldapRootDse))
+            using (var rootDse = new DirectoryEntry(ldapUriProtocol + ldapRootDse))
             {
-                return rDSE.Properties["defaultNamingContext"][0].ToString();
+                return rootDse.Properties["defaultNamingContext"][0].ToString();
             }
         }
 
@@ -828,8 +828,8 @@ namespace ADUtilsWrapper
             var sid = new SecurityIdentifier((byte[])de.Properties["objectSid"].Value, 0).ToString();
 
             // users domain
-            var p = canonicalName.Substring(0, canonicalName.IndexOf("/", StringComparison.Ordinal));
-            var currentForestDomain = Domain.GetDomain(new DirectoryContext(DirectoryContextType.Domain, p, GetBindUsername(), GetBindPassword()));
+            var usersDomainName = canonicalName.Substring(0, canonicalName.IndexOf("/", StringComparison.Ordinal));
+            var currentForestDomain = Domain.GetDomain(new DirectoryContext(DirectoryContextType.Domain, usersDomainName, GetBindUsername(), GetBindPassword()));
 
             var currentForestDomainNames = new List<string>();
             foreach (var forestDomain in currentForestDomain.Forest.Domains)
@@ -890,12 +890,12 @@ namespace ADUtilsWrapper
 
                 // A user from another domain shows up in a trusting domain as a foreign security
                 // principal named by the user's SID.
-                var u = "CN=" + sid + ",CN=ForeignSecurityPrincipals," + domainDistinguishedName;
+                var foreignSecurityPrincipal = "CN=" + sid + ",CN=ForeignSecurityPrincipals," + domainDistinguishedName;
 
                 var searcher = new DirectorySearcher
                 {
                     SearchRoot = usersDomain,
-                    Filter = "(&(objectClass=group)(member=" + EscapeLdapFilterValue(u) + "))",
+                    Filter = "(&(objectClass=group)(member=" + EscapeLdapFilterValue(foreignSecurityPrincipal) + "))",
                     PropertiesToLoad =
                     {
                         "msDS-PrincipalName",
