@@ -37,8 +37,7 @@ namespace calneLio
                     httpBinding.MaxReceivedMessageSize = maxInt;
                     httpBinding.ReaderQuotas.MaxArrayLength = httpBinding.ReaderQuotas.MaxBytesPerRead = httpBinding.ReaderQuotas.MaxDepth = httpBinding.ReaderQuotas.MaxNameTableCharCount = httpBinding.ReaderQuotas.MaxStringContentLength = maxInt;
 
-                    EndpointAddress endPointURL = null;
-                    endPointURL = new EndpointAddress(Url);
+                    EndpointAddress endPointURL = new EndpointAddress(Url);
                     _EMOClient = new EMO_paketnaOddajaWS.PaketnaOddajaWSClient(httpBinding, endPointURL);
 
                     // The certificate is read from the static EmoCert when a new client is built.

@@ -118,7 +118,7 @@ namespace calneLio
             {
                 for (int k = 0; k < names.Count; ++k)
                 {
-                    string name = (string)names[k];
+                    string name = names[k];
                     // VerifySignature is used here only to read the signature's data. Its result
                     // is not checked.
                     iTextSharp.text.pdf.security.PdfPKCS7 pk = af.VerifySignature(name);
@@ -279,41 +279,41 @@ namespace calneLio
                     appearance.Location = myApperance.Lokacija;
                 }
 
-                iTextSharp.text.pdf.BaseFont helv;
+                iTextSharp.text.pdf.BaseFont baseFont;
                 // An empty font name uses built-in Times-Roman with Cp1250. The named fonts load
                 // TrueType files from the Windows font folder with Identity-H encoding. Any other
                 // name throws.
                 if (string.IsNullOrWhiteSpace(myApperance.fontName))
                 {
-                    helv = iTextSharp.text.pdf.BaseFont.CreateFont("Times-Roman", "Cp1250", false);
+                    baseFont = iTextSharp.text.pdf.BaseFont.CreateFont("Times-Roman", "Cp1250", false);
                 }
                 else if (myApperance.fontName.ToUpper() == ("Arial").ToUpper())
                 {
-                    helv = iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\arial.ttf", "Identity-H", false);
+                    baseFont = iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\arial.ttf", "Identity-H", false);
                 }
                 else if (myApperance.fontName.ToUpper() == ("Arial Narrow").ToUpper())
                 {
-                    helv = iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\ARIALN.ttf", "Identity-H", false);
+                    baseFont = iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\ARIALN.ttf", "Identity-H", false);
                 }
                 else if (myApperance.fontName.ToUpper() == ("calibri").ToUpper())
                 {
-                    helv = iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\calibri.ttf", "Identity-H", false);
+                    baseFont = iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\calibri.ttf", "Identity-H", false);
                 }
                 else if (myApperance.fontName.ToUpper() == ("Courier New").ToUpper())
                 {
-                    helv = iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\cour.ttf", "Identity-H", false);
+                    baseFont = iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\cour.ttf", "Identity-H", false);
                 }
                 else if (myApperance.fontName.ToUpper() == ("tahoma").ToUpper())
                 {
-                    helv = iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\tahoma.ttf", "Identity-H", false);
+                    baseFont = iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\tahoma.ttf", "Identity-H", false);
                 }
                 else if (myApperance.fontName.ToUpper() == ("Times New Roman").ToUpper())
                 {
-                    helv = iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\times.ttf", "Identity-H", false);
+                    baseFont = iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\times.ttf", "Identity-H", false);
                 }
                 else if (myApperance.fontName.ToUpper() == ("verdana").ToUpper())
                 {
-                    helv = iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\verdana.ttf", "Identity-H", false);
+                    baseFont = iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\verdana.ttf", "Identity-H", false);
                 }
                 else
                 {
@@ -322,7 +322,7 @@ namespace calneLio
                     throw new Exception("Fonta (" + myApperance.fontName + ") za podpisno komponento ne podpiramo!!!");
                 }
 
-                iTextSharp.text.Font font = new iTextSharp.text.Font(helv);
+                iTextSharp.text.Font font = new iTextSharp.text.Font(baseFont);
                 font.Size = myApperance.font;
                 appearance.Layer2Font = font;
                 appearance.Layer2Text = tekst;
@@ -479,8 +479,8 @@ namespace calneLio
 
                 // This overload always uses Times-Roman with Cp1250. It ignores any font name on
                 // the appearance.
-                iTextSharp.text.pdf.BaseFont helv = iTextSharp.text.pdf.BaseFont.CreateFont("Times-Roman", "Cp1250", false);
-                iTextSharp.text.Font font = new iTextSharp.text.Font(helv);
+                iTextSharp.text.pdf.BaseFont baseFont = iTextSharp.text.pdf.BaseFont.CreateFont("Times-Roman", "Cp1250", false);
+                iTextSharp.text.Font font = new iTextSharp.text.Font(baseFont);
                 font.Size = apperance.font;
                 appearance.Layer2Font = font;
                 appearance.Layer2Text = tekst;
@@ -694,7 +694,7 @@ namespace calneLio
                         ProviderType = csp.CspKeyContainerInfo.ProviderType,
                         ProviderName = csp.CspKeyContainerInfo.ProviderName,
                         KeyContainerName = csp.CspKeyContainerInfo.KeyContainerName,
-                        KeyNumber = (int)(csp.CspKeyContainerInfo.KeyNumber == KeyNumber.Exchange ? 1 : 2),
+                        KeyNumber = csp.CspKeyContainerInfo.KeyNumber == KeyNumber.Exchange ? 1 : 2,
                         Flags = csp.CspKeyContainerInfo.MachineKeyStore ? CspProviderFlags.UseMachineKeyStore : CspProviderFlags.NoFlags
                     }
                 );
@@ -721,8 +721,8 @@ namespace calneLio
                 clause.AddCertificate(cert);
                 keyInfo.AddClause(clause);
 
-                RSAKeyValue key1 = new RSAKeyValue((RSACryptoServiceProvider)cert.PublicKey.Key);
-                keyInfo.AddClause(key1);
+                RSAKeyValue keyValue = new RSAKeyValue((RSACryptoServiceProvider)cert.PublicKey.Key);
+                keyInfo.AddClause(keyValue);
                 signedXml.KeyInfo = keyInfo;
 
                 Reference reference = new Reference();
