@@ -32,7 +32,7 @@ namespace IHIS2.lib
         internal static unsafe int CompareChars(sbyte* _First1, sbyte* _First2, uint _Count)
         {
             int result;
-            if (_Count == (uint)(0))
+            if (_Count == 0)
             {
                 result = 0;
             }
@@ -56,7 +56,7 @@ namespace IHIS2.lib
                     }
                     // Stops after the last byte is checked, so the pointers never move past _Count
                     // bytes.
-                    if (remaining == (uint)(1))
+                    if (remaining == 1)
                     {
                         break;
                     }
@@ -76,9 +76,9 @@ namespace IHIS2.lib
         {
             sbyte* end;
             uint length;
-            if (((byte*)_First)[(int)(0)] == (byte)(0))
+            if (((byte*)_First)[0] == 0)
             {
-                length = (uint)(0);
+                length = 0;
             }
             else
             {
@@ -87,7 +87,7 @@ namespace IHIS2.lib
                 {
                     ++end;
                 }
-                while (((byte*)end)[(int)(0)] != (byte)(0));
+                while (((byte*)end)[0] != 0);
                 length = (uint)((byte*)end - (byte*)_First);
             }
             return length;
@@ -99,7 +99,7 @@ namespace IHIS2.lib
         internal static unsafe sbyte* MoveChars(sbyte* _First1, sbyte* _First2, uint _Count)
         {
             sbyte* result;
-            if (_Count == (uint)(0))
+            if (_Count == 0)
             {
                 result = _First1;
             }
@@ -112,13 +112,13 @@ namespace IHIS2.lib
 
         internal static unsafe void AssignChar(sbyte* _Left, sbyte* _Right)
         {
-            ((byte*)_Left)[(int)(0)] = ((byte*)_Right)[(int)(0)];
+            ((byte*)_Left)[0] = ((byte*)_Right)[0];
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool CharsEqual(sbyte* _Left, sbyte* _Right)
         {
-            return ((byte*)_Left)[(int)(0)] == ((byte*)_Right)[(int)(0)];
+            return ((byte*)_Left)[0] == ((byte*)_Right)[0];
         }
 
         internal static unsafe void OrphanAll(std._Container_base0* self)
@@ -198,7 +198,7 @@ namespace IHIS2.lib
             void* result;
             uint size;
             uint paddedSize;
-            if (_Count == (uint)(0))
+            if (_Count == 0)
             {
                 return null;
             }
@@ -214,7 +214,7 @@ namespace IHIS2.lib
             {
                 // The 35 spare bytes allow up to 31 bytes of shift to reach a 32-byte boundary,
                 // plus 4 bytes in front of the aligned block to store the raw pointer.
-                paddedSize = size + (uint)35;
+                paddedSize = size + 35;
                 // When size is close to uint.MaxValue, adding 35 wraps to a smaller value, so this
                 // catches the overflow.
                 if (paddedSize <= size)
@@ -222,7 +222,7 @@ namespace IHIS2.lib
                     bzk();
                 }
                 raw = (uint)@new(paddedSize);
-                if (raw == (uint)(0))
+                if (raw == 0)
                 {
                     _invalid_parameter_noinfo_noreturn();
                 }
@@ -230,7 +230,7 @@ namespace IHIS2.lib
                 // & ~31 = 0x1020, which leaves 0x20 bytes in front, so offset 4..35 always holds.
                 // The raw address is stored in the 4 bytes just below the returned pointer, where
                 // Deallocate reads it back.
-                result = (void*)(raw + (uint)35 & ~(uint)31);
+                result = (void*)(raw + 35 & ~31u);
                 *(int*)((long)result - 4) = (int)raw;
             }
             else
@@ -269,7 +269,7 @@ namespace IHIS2.lib
                 }
                 // Reads back the raw pointer that Allocate stored 4 bytes below the aligned
                 // pointer.
-                raw = (uint)(*(int*)((long)_Ptr - (long)4));
+                raw = (uint)*(int*)((long)_Ptr - 4);
                 if(!(raw < ((uint)_Ptr)))
                 {
                     _invalid_parameter_noinfo_noreturn();
@@ -300,8 +300,8 @@ namespace IHIS2.lib
         internal static unsafe StructHandle* InitStructHandle(StructHandle* self)
         {
             self->mapping = null;
-            self->isClosed = (byte)(0);
-            self->ownsHandle = (byte)(0);
+            self->isClosed = 0;
+            self->ownsHandle = 0;
             return self;
         }
 
@@ -335,7 +335,7 @@ namespace IHIS2.lib
             // The timestamp field takes 16 digits even though its name says 14.
             WriteByteToBCD(opData, 10, 16, self->timestamp14);
             WriteByteToBCD(opData, 26, 2, self->flag);
-            return (uint)(0);
+            return 0;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -356,7 +356,7 @@ namespace IHIS2.lib
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool CheckSessionState(SmartCard* self)
         {
-            if (self->sessionOpen != (byte)(0))
+            if (self->sessionOpen != 0)
             {
                 return false;
             }
@@ -380,11 +380,11 @@ namespace IHIS2.lib
         /// </summary>
         internal static unsafe void SelectApplication(SmartCard* self)
         {
-            if (self->sessionOpen == (byte)(0))
+            if (self->sessionOpen == 0)
             {
                 SelectIASApplication(self);
             }
-            else if (self->_arr_ca1 != (byte)(0))
+            else if (self->_arr_ca1 != 0)
             {
                 SelectCompatibilityApplication(self);
             }
@@ -400,7 +400,7 @@ namespace IHIS2.lib
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IteratorNotEquals(std.ed* self, std.ed* _Right)
         {
-            return (byte)((self->_Myptr == _Right->_Myptr) ? 1 : 0) == 0;
+            return self->_Myptr != _Right->_Myptr;
         }
 
         internal static unsafe std.ee* Increment(std.ee* self)
@@ -474,7 +474,7 @@ namespace IHIS2.lib
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IsEmpty(std.ec* self)
         {
-            return (byte)((self->_Bx._Ptr == self->_Mylast) ? 1 : 0) != 0;
+            return self->_Bx._Ptr == self->_Mylast;
         }
 
         internal static unsafe uint Size(std.ec* self)
@@ -542,9 +542,9 @@ namespace IHIS2.lib
         {
             sbyte* _Ptr2;
             uint _Count;
-            if (((byte*)_Ptr)[(int)(0)] == (byte)(0))
+            if (((byte*)_Ptr)[0] == 0)
             {
-                _Count = (uint)(0);
+                _Count = 0;
             }
             else
             {
@@ -553,19 +553,19 @@ namespace IHIS2.lib
                 {
                     ++_Ptr2;
                 }
-                while (((byte*)_Ptr2)[(int)(0)] != (byte)(0));
+                while (((byte*)_Ptr2)[0] != 0);
                 _Count = (uint)((byte*)_Ptr2 - (byte*)_Ptr);
             }
-            return bap(self, (uint)(0), (uint)(self->_Mysize), _Ptr, _Count);
+            return bap(self, 0, self->_Mysize, _Ptr, _Count);
         }
 
         internal static unsafe uint Find(std.ds* self, sbyte* _Ptr, uint _Off)
         {
             sbyte* _Ptr2;
             uint _Count;
-            if (((byte*)_Ptr)[(int)(0)] == (byte)(0))
+            if (((byte*)_Ptr)[0] == 0)
             {
-                _Count = (uint)(0);
+                _Count = 0;
             }
             else
             {
@@ -574,7 +574,7 @@ namespace IHIS2.lib
                 {
                     ++_Ptr2;
                 }
-                while (((byte*)_Ptr2)[(int)(0)] != (byte)(0));
+                while (((byte*)_Ptr2)[0] != 0);
                 _Count = (uint)((byte*)_Ptr2 - (byte*)_Ptr);
             }
             return bar(self, _Ptr, _Off, _Count);
@@ -584,9 +584,9 @@ namespace IHIS2.lib
         {
             sbyte* _Ptr2;
             uint _Count;
-            if (((byte*)_Ptr)[(int)(0)] == (byte)(0))
+            if (((byte*)_Ptr)[0] == 0)
             {
-                _Count = (uint)(0);
+                _Count = 0;
             }
             else
             {
@@ -595,7 +595,7 @@ namespace IHIS2.lib
                 {
                     ++_Ptr2;
                 }
-                while (((byte*)_Ptr2)[(int)(0)] != (byte)(0));
+                while (((byte*)_Ptr2)[0] != 0);
                 _Count = (uint)((byte*)_Ptr2 - (byte*)_Ptr);
             }
             return bas(self, _Ptr, _Off, _Count);
@@ -605,9 +605,9 @@ namespace IHIS2.lib
         {
             sbyte* _Ptr2;
             uint _Count;
-            if (((byte*)_Ptr)[(int)(0)] == (byte)(0))
+            if (((byte*)_Ptr)[0] == 0)
             {
-                _Count = (uint)(0);
+                _Count = 0;
             }
             else
             {
@@ -616,7 +616,7 @@ namespace IHIS2.lib
                 {
                     ++_Ptr2;
                 }
-                while (((byte*)_Ptr2)[(int)(0)] != (byte)(0));
+                while (((byte*)_Ptr2)[0] != 0);
                 _Count = (uint)((byte*)_Ptr2 - (byte*)_Ptr);
             }
             return bat(self, _Ptr, _Off, _Count);
@@ -625,12 +625,12 @@ namespace IHIS2.lib
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IsEmpty(std.ds* self)
         {
-            return (byte)((self->_Mysize == (uint)(0)) ? 1 : 0) != 0;
+            return self->_Mysize == 0;
         }
 
         internal static unsafe uint Length(std.ds* self)
         {
-            return (uint)(self->_Mysize);
+            return self->_Mysize;
         }
 
         /// <summary>
@@ -640,7 +640,7 @@ namespace IHIS2.lib
         internal static unsafe std.ce* End(std.ds* self, std.ce* result)
         {
             sbyte* _Ptr;
-            if (((uint)(self->_Myres) >= ((uint)16)))
+            if (self->_Myres >= 16)
             {
                 _Ptr = self->_Bx._Ptr;
             }
@@ -655,7 +655,7 @@ namespace IHIS2.lib
         internal static unsafe std.ce* Begin(std.ds* self, std.ce* result)
         {
             sbyte* _Ptr;
-            if (((uint)(self->_Myres) >= ((uint)16)))
+            if (self->_Myres >= 16)
             {
                 _Ptr = self->_Bx._Ptr;
             }
@@ -671,9 +671,9 @@ namespace IHIS2.lib
         {
             sbyte* _Ptr2;
             uint _Count;
-            if (((byte*)_Ptr)[(int)(0)] == (byte)(0))
+            if (((byte*)_Ptr)[0] == 0)
             {
-                _Count = (uint)(0);
+                _Count = 0;
             }
             else
             {
@@ -682,7 +682,7 @@ namespace IHIS2.lib
                 {
                     ++_Ptr2;
                 }
-                while (((byte*)_Ptr2)[(int)(0)] != (byte)(0));
+                while (((byte*)_Ptr2)[0] != 0);
                 _Count = (uint)((byte*)_Ptr2 - (byte*)_Ptr);
             }
             return bba(self, _Ptr, _Count);
@@ -690,16 +690,16 @@ namespace IHIS2.lib
 
         internal static unsafe std.ds* Append(std.ds* self, std.ds* _Right)
         {
-            return bba(self, _Right, (uint)(0), uint.MaxValue);
+            return bba(self, _Right, 0, uint.MaxValue);
         }
 
         internal static unsafe std.ds* AppendAssign(std.ds* self, sbyte* _Ptr)
         {
             sbyte* _Ptr2;
             uint _Count;
-            if (((byte*)_Ptr)[(int)(0)] == (byte)(0))
+            if (((byte*)_Ptr)[0] == 0)
             {
-                _Count = (uint)(0);
+                _Count = 0;
             }
             else
             {
@@ -708,7 +708,7 @@ namespace IHIS2.lib
                 {
                     ++_Ptr2;
                 }
-                while (((byte*)_Ptr2)[(int)(0)] != (byte)(0));
+                while (((byte*)_Ptr2)[0] != 0);
                 _Count = (uint)((byte*)_Ptr2 - (byte*)_Ptr);
             }
             return bba(self, _Ptr, _Count);
@@ -716,16 +716,16 @@ namespace IHIS2.lib
 
         internal static unsafe std.ds* AppendAssign(std.ds* self, std.ds* _Right)
         {
-            return bba(self, _Right, (uint)(0), uint.MaxValue);
+            return bba(self, _Right, 0, uint.MaxValue);
         }
 
         internal static unsafe std.ds* AssignOperator(std.ds* self, sbyte* _Ptr)
         {
             sbyte* _Ptr2;
             uint _Count;
-            if (((byte*)_Ptr)[(int)(0)] == (byte)(0))
+            if (((byte*)_Ptr)[0] == 0)
             {
-                _Count = (uint)(0);
+                _Count = 0;
             }
             else
             {
@@ -734,7 +734,7 @@ namespace IHIS2.lib
                 {
                     ++_Ptr2;
                 }
-                while (((byte*)_Ptr2)[(int)(0)] != (byte)(0));
+                while (((byte*)_Ptr2)[0] != 0);
                 _Count = (uint)((byte*)_Ptr2 - (byte*)_Ptr);
             }
             return bdg(self, _Ptr, _Count);
@@ -747,14 +747,14 @@ namespace IHIS2.lib
         {
             if ((self != _Right))
             {
-                bdg(self, _Right, (uint)(0), uint.MaxValue);
+                bdg(self, _Right, 0, uint.MaxValue);
             }
             return self;
         }
 
         internal static unsafe void DestroyString(std.ds* self)
         {
-            bdb(self, true, (uint)(0));
+            bdb(self, true, 0);
         }
 
         /// <summary>
@@ -764,7 +764,7 @@ namespace IHIS2.lib
         {
             if ((self != _Right))
             {
-                bdb(self, true, (uint)(0));
+                bdb(self, true, 0);
                 MoveFrom(self, _Right);
             }
             return self;
@@ -776,9 +776,9 @@ namespace IHIS2.lib
         /// </summary>
         internal static unsafe std.ds* MoveConstructString(std.ds* self, std.ds* _Right)
         {
-            self->_Mysize = (uint)(0);
-            self->_Myres = (uint)(0);
-            bdb(self, false, (uint)(0));
+            self->_Mysize = 0;
+            self->_Myres = 0;
+            bdb(self, false, 0);
             MoveFrom(self, _Right);
             return self;
         }
@@ -790,12 +790,12 @@ namespace IHIS2.lib
         {
             sbyte* _Ptr2;
             uint _Count;
-            self->_Mysize = (uint)(0);
-            self->_Myres = (uint)(0);
-            bdb(self, false, (uint)(0));
-            if (((byte*)_Ptr)[(int)(0)] == (byte)(0))
+            self->_Mysize = 0;
+            self->_Myres = 0;
+            bdb(self, false, 0);
+            if (((byte*)_Ptr)[0] == 0)
             {
-                _Count = (uint)(0);
+                _Count = 0;
             }
             else
             {
@@ -804,7 +804,7 @@ namespace IHIS2.lib
                 {
                     ++_Ptr2;
                 }
-                while (((byte*)_Ptr2)[(int)(0)] != (byte)(0));
+                while (((byte*)_Ptr2)[0] != 0);
                 _Count = (uint)((byte*)_Ptr2 - (byte*)_Ptr);
             }
             bdg(self, _Ptr, _Count);
@@ -813,19 +813,19 @@ namespace IHIS2.lib
 
         internal static unsafe std.ds* ConstructString(std.ds* self)
         {
-            self->_Mysize = (uint)(0);
-            self->_Myres = (uint)(0);
-            bdb(self, false, (uint)(0));
+            self->_Mysize = 0;
+            self->_Myres = 0;
+            bdb(self, false, 0);
             return self;
         }
 
         [System.Runtime.CompilerServices.SpecialName()]
         internal static unsafe std.ds* ConstructString(std.ds* self, std.ds* _Right)
         {
-            self->_Mysize = (uint)(0);
-            self->_Myres = (uint)(0);
-            bdb(self, false, (uint)(0));
-            bdg(self, _Right, (uint)(0), uint.MaxValue);
+            self->_Mysize = 0;
+            self->_Myres = 0;
+            bdb(self, false, 0);
+            bdg(self, _Right, 0, uint.MaxValue);
             return self;
         }
 
@@ -847,7 +847,7 @@ namespace IHIS2.lib
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IteratorEquals(std.ed* self, std.ed* _Right)
         {
-            return (byte)((self->_Myptr == _Right->_Myptr) ? 1 : 0) != 0;
+            return self->_Myptr == _Right->_Myptr;
         }
 
         internal static unsafe std.ed* Increment(std.ed* self)
@@ -917,7 +917,7 @@ namespace IHIS2.lib
                 // 12 is the element size for this array and must match the size used when it was
                 // allocated, because Deallocate uses count × size to tell whether the block was
                 // stored aligned.
-                Deallocate(_First, (uint)(self->_Myend - _First), (uint)(12));
+                Deallocate(_First, (uint)(self->_Myend - _First), 12);
                 self->_Myfirst = null;
                 self->_Mylast = null;
                 self->_Myend = null;
@@ -972,7 +972,7 @@ namespace IHIS2.lib
                 _First = self->_Myfirst;
                 // 116 must match the size used when the array was allocated, because Deallocate
                 // relies on count × size.
-                Deallocate(_First, (uint)(self->_Myend - _First), (uint)(116));
+                Deallocate(_First, (uint)(self->_Myend - _First), (uint)sizeof(SlotInfo));
                 self->_Myfirst = null;
                 self->_Mylast = null;
                 self->_Myend = null;
@@ -1002,7 +1002,7 @@ namespace IHIS2.lib
 
         internal static unsafe void Deallocate(std.fo* self, byte* _Ptr, uint _Count)
         {
-            Deallocate(_Ptr, _Count, (uint)(1));
+            Deallocate(_Ptr, _Count, 1);
         }
 
         internal static unsafe std.fo* SelectOnCopy(std.fo* self, std.fo* result, std._Nil tag)
@@ -1088,7 +1088,7 @@ namespace IHIS2.lib
             _First = self->_Bx._Ptr;
             if (_First != null)
             {
-                Deallocate(_First, (uint)(self->_Myend - _First), (uint)(1));
+                Deallocate(_First, (uint)(self->_Myend - _First), 1);
                 self->_Bx._Ptr = null;
                 self->_Mylast = null;
                 self->_Myend = null;
@@ -1191,15 +1191,15 @@ namespace IHIS2.lib
 
         internal static unsafe std.ga* ConstructStorage(std.ga* self, std.fa* _Al)
         {
-            self->_Mysize = (uint)(0);
-            self->_Myres = (uint)(0);
+            self->_Mysize = 0;
+            self->_Myres = 0;
             return self;
         }
 
         internal static unsafe std.ga* ConstructStorageMove(std.ga* self, std.fa* _Al)
         {
-            self->_Mysize = (uint)(0);
-            self->_Myres = (uint)(0);
+            self->_Mysize = 0;
+            self->_Myres = 0;
             return self;
         }
 
@@ -1210,21 +1210,21 @@ namespace IHIS2.lib
 
         internal static unsafe uint Capacity(std.ds* self)
         {
-            return (uint)(self->_Myres);
+            return self->_Myres;
         }
 
         internal static unsafe uint Size(std.ds* self)
         {
-            return (uint)(self->_Mysize);
+            return self->_Mysize;
         }
 
         internal static unsafe std.ds* Assign(std.ds* self, sbyte* _Ptr)
         {
             sbyte* _Ptr2;
             uint _Count;
-            if (((byte*)_Ptr)[(int)(0)] == (byte)(0))
+            if (((byte*)_Ptr)[0] == 0)
             {
-                _Count = (uint)(0);
+                _Count = 0;
             }
             else
             {
@@ -1233,7 +1233,7 @@ namespace IHIS2.lib
                 {
                     ++_Ptr2;
                 }
-                while (((byte*)_Ptr2)[(int)(0)] != (byte)(0));
+                while (((byte*)_Ptr2)[0] != 0);
                 _Count = (uint)((byte*)_Ptr2 - (byte*)_Ptr);
             }
             return bdg(self, _Ptr, _Count);
@@ -1241,7 +1241,7 @@ namespace IHIS2.lib
 
         internal static unsafe std.ds* Assign(std.ds* self, std.ds* _Right)
         {
-            return bdg(self, _Right, (uint)(0), uint.MaxValue);
+            return bdg(self, _Right, 0, uint.MaxValue);
         }
 
         /// <summary>
@@ -1252,11 +1252,11 @@ namespace IHIS2.lib
         internal static unsafe void MoveFrom(std.ds* self, std.ds* _Right)
         {
             uint length;
-            if ((uint)(_Right->_Myres) < ((uint)16))
+            if (_Right->_Myres < 16)
             {
                 // Copies size + 1 bytes so the terminating zero comes along.
-                length = (uint)(_Right->_Mysize + 1);
-                if (length != (uint)(0))
+                length = _Right->_Mysize + 1;
+                if (length != 0)
                 {
                     memmove(self, _Right, length);
                 }
@@ -1269,16 +1269,16 @@ namespace IHIS2.lib
                 }
                 _Right->_Bx._Ptr = null;
             }
-            self->_Mysize = (uint)(_Right->_Mysize);
-            self->_Myres = (uint)(_Right->_Myres);
-            bdb(_Right, false, (uint)(0));
+            self->_Mysize = _Right->_Mysize;
+            self->_Myres = _Right->_Myres;
+            bdb(_Right, false, 0);
         }
 
         internal static unsafe std.ds* ConstructString(std.ds* self, std.ds* _Right, uint _Roff, uint _Count, std.fa* _Al)
         {
-            self->_Mysize = (uint)(0);
-            self->_Myres = (uint)(0);
-            bdb(self, false, (uint)(0));
+            self->_Mysize = 0;
+            self->_Myres = 0;
+            bdb(self, false, 0);
             bdg(self, _Right, _Roff, _Count);
             return self;
         }
@@ -1300,7 +1300,7 @@ namespace IHIS2.lib
 
         internal static unsafe void Deallocate(std.gg* self, std.ec* _Ptr, uint _Count)
         {
-            Deallocate(_Ptr, _Count, (uint)(12));
+            Deallocate(_Ptr, _Count, 12);
         }
 
         internal static unsafe std.ec** GetEndRef(std.fk* self)
@@ -1337,7 +1337,7 @@ namespace IHIS2.lib
 
         internal static unsafe void Deallocate(std.gi* self, SlotInfo* _Ptr, uint _Count)
         {
-            Deallocate(_Ptr, _Count, (uint)(116));
+            Deallocate(_Ptr, _Count, (uint)sizeof(SlotInfo));
         }
 
         internal static unsafe SlotInfo** GetEndRef(std.fm* self)
@@ -1419,7 +1419,7 @@ namespace IHIS2.lib
         /// </summary>
         internal static unsafe byte* Allocate(std.fo* self, uint _Count)
         {
-            return (byte*)Allocate(_Count, (uint)(1), true);
+            return (byte*)Allocate(_Count, 1, true);
         }
 
         internal static unsafe std.fo* ConvertAllocator(std.fo* self, std.ei* _Right)
