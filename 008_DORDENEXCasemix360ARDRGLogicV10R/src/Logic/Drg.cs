@@ -29,21 +29,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             if (((frm.ADRG == "801")))
             {
                 // Thresholds are inclusive at the lower end of each band: a score of exactly 3.5
-                // gives 801A, 2.0 gives 801B and 1.5 gives 801C. Converting 3.5 and 2.0 from
-                // double to decimal is exact, so the boundaries behave like decimal literals. The
-                // middle test repeats the upper cut, so a threshold change must be made in both
-                // places.
-                if (((frm.ECCS_RND >= Convert.ToDecimal(3.5))))
+                // gives 801A, 2.0 gives 801B and 1.5 gives 801C. The middle test repeats the upper
+                // cut, so a threshold change must be made in both places.
+                if (((frm.ECCS_RND >= 3.5m)))
                 {
                     frm.DRG = "801A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
                     frm.DRG = "801B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
                     frm.DRG = "801C";
 
@@ -81,14 +79,14 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                 // This is the two-way pattern used by most groups. A score at or above the cut
                 // gives A and anything lower gives B, so every decimal score lands in one of the
                 // two. For example, 4.0 gives A13A and 3.9 gives A13B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "A13A";
 
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(4.0))))
+                else if (((frm.ECCS_RND < 4.0m)))
                 {
                     frm.DRG = "A13B";
 
@@ -101,19 +99,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             {
                 // Bands: 4.0 and up gives A, 2.0 up to below 4.0 gives B, and below 2.0 gives C.
                 // For example, 2.0 gives A14B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "A14A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "A14B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "A14C";
@@ -126,19 +124,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             {
                 // Bands: 3.5 and up gives A, 2.0 up to below 3.5 gives B, and below 2.0 gives C.
                 // For example, 3.4 gives A15B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "A15A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "A15B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "A15C";
@@ -167,19 +165,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             {
                 // The cuts are 3.5 and 2.0. For example, 3.5 gives B02A, 2.5 gives B02B and 1.0
                 // gives B02C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "B02A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "B02B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "B02C";
@@ -191,19 +189,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "B03")))
             {
                 // The cuts are 4.0 and 2.0. For example, 3.9 gives B03B and 1.9 gives B03C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "B03A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "B03B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "B03C";
@@ -216,19 +214,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             {
                 // The cuts here are higher than in most groups, at 4.5 and 3.0. For example, 4.0
                 // gives B04B and 2.5 gives B04C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "B04A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 3.0m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "B04B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "B04C";
@@ -248,19 +246,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "B06")))
             {
                 // The cuts are 4.0 and 2.5. For example, 2.5 gives B06B and 2.0 gives B06C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "B06A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "B06B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "B06C";
@@ -273,13 +271,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             {
                 // This block has a single cut at 3.0. For example, 3.0 gives B07A and 2.5 gives
                 // B07B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "B07A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "B07B";
@@ -298,13 +296,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "B41")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "B41A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "B41B";
@@ -316,19 +314,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "B42")))
             {
                 // The cuts are 3.5 and 2.0. For example, 2.0 gives B42B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "B42A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "B42B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "B42C";
@@ -347,13 +345,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "B63")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "B63A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "B63B";
@@ -364,13 +362,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "B64")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "B64A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "B64B";
@@ -389,13 +387,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "B66")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "B66A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "B66B";
@@ -408,19 +406,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             {
                 // The top band starts only at 5.0, and the lower cut is 2.5. For example, 4.5
                 // gives B67B and 5.0 gives B67A.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(5.0)))))
+                if ((((frm.ECCS_RND >= 5.0m))))
                 {
 
                     frm.DRG = "B67A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(5.0)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 5.0m))))
                 {
 
                     frm.DRG = "B67B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "B67C";
@@ -431,13 +429,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if ((frm.ADRG == "B68"))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "B68A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(4.0))))
+                else if (((frm.ECCS_RND < 4.0m)))
                 {
 
                     frm.DRG = "B68B";
@@ -448,13 +446,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "B69")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "B69A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "B69B";
@@ -472,7 +470,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                 {
                     // Score 4.0 or more, once the U_LOS/SEP_MODE guard has passed, gives B70A. For
                     // example, U_LOS 9, SEP_MODE 1 and ECCS_RND 4.0 gives B70A.
-                    if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                    if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "B70A";
@@ -492,7 +490,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                     // The band runs from 2.5 up to but not including 4.0. For example, U_LOS 7,
                     // SEP_MODE 1 and ECCS_RND 3.0 gives B70B, and so does U_LOS 2, SEP_MODE 2 and
                     // ECCS_RND 2.5.
-                    if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                    if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "B70B";
@@ -508,7 +506,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                 {
                     // Below 2.5, which includes a score of zero or any negative score, gives B70C
                     // once the guard has passed.
-                    if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                    if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "B70C";
@@ -532,13 +530,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "B71")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "B71A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "B71B";
@@ -549,13 +547,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "B72")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "B72A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "B72B";
@@ -566,13 +564,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "B73")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "B73A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(4.0))))
+                else if (((frm.ECCS_RND < 4.0m)))
                 {
 
                     frm.DRG = "B73B";
@@ -583,13 +581,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "B74")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "B74A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "B74B";
@@ -607,13 +605,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "B76")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "B76A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "B76B";
@@ -624,13 +622,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "B77")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "B77A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "B77B";
@@ -648,7 +646,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                 {
                     // For example, U_LOS 5, SEP_MODE 1 and ECCS_RND 3.0 gives B78A, because U_LOS
                     // 5 already passes the guard.
-                    if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                    if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "B78A";
@@ -663,7 +661,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                     if((((frm.U_LOS >= 5)) || (frm.SEP_MODE != 1)))
                 {
                     // For example, U_LOS 1, SEP_MODE 2 and ECCS_RND 0.5 gives B78B.
-                    if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                    if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "B78B";
@@ -687,13 +685,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "B79")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "B79A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "B79B";
@@ -704,13 +702,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "B80")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "B80A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "B80B";
@@ -721,13 +719,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "B81")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "B81A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "B81B";
@@ -739,19 +737,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "B82")))
             {
                 // The cuts are 4.0 and 2.5. For example, 3.0 gives B82B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "B82A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "B82B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "B82C";
@@ -763,19 +761,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "B83")))
             {
                 // The cuts are 3.0 and 2.0. For example, 3.0 gives B83A and 2.5 gives B83B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "B83A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.0m))))
                 {
 
                     frm.DRG = "B83B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "B83C";
@@ -794,13 +792,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "C02")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "C02A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "C02B";
@@ -811,13 +809,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "C03")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "C03A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "C03B";
@@ -828,13 +826,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "C04")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "C04A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "C04B";
@@ -868,13 +866,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "C12")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "C12A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "C12B";
@@ -893,13 +891,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "C14")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "C14A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "C14B";
@@ -910,13 +908,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "C15")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "C15A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "C15B";
@@ -935,13 +933,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "C60")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "C60A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "C60B";
@@ -952,13 +950,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "C61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "C61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "C61B";
@@ -969,13 +967,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "C62")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "C62A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "C62B";
@@ -986,13 +984,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "C63")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "C63A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "C63B";
@@ -1012,19 +1010,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "D02")))
             {
                 // The cuts are 3.5 and 2.0. For example, 1.5 gives D02C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "D02A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "D02B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "D02C";
@@ -1035,13 +1033,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "D03")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "D03A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "D03B";
@@ -1052,13 +1050,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "D04")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "D04A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "D04B";
@@ -1099,13 +1097,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "D12")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "D12A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "D12B";
@@ -1123,13 +1121,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "D14")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "D14A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "D14B";
@@ -1156,13 +1154,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "D60")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "D60A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "D60B";
@@ -1173,13 +1171,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "D61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "D61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "D61B";
@@ -1190,13 +1188,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "D62")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "D62A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "D62B";
@@ -1207,13 +1205,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "D63")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "D63A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "D63B";
@@ -1224,13 +1222,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "D64")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "D64A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(4.0))))
+                else if (((frm.ECCS_RND < 4.0m)))
                 {
 
                     frm.DRG = "D64B";
@@ -1241,13 +1239,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "D65")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "D65A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "D65B";
@@ -1258,13 +1256,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "D66")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "D66A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "D66B";
@@ -1275,13 +1273,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "D67")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "D67A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "D67B";
@@ -1293,19 +1291,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "E01")))
             {
                 // The cuts are 4.5 and 2.5. For example, 4.0 gives E01B and 2.0 gives E01C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "E01A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "E01B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "E01C";
@@ -1318,19 +1316,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             {
                 // The lowest band ends at 1.0 rather than 2.0. For example, 1.0 gives E02B and 0.5
                 // gives E02C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "E02A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(1.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 1.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "E02B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(1.0))))
+                else if (((frm.ECCS_RND < 1.0m)))
                 {
 
                     frm.DRG = "E02C";
@@ -1348,13 +1346,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E40")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "E40A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "E40B";
@@ -1365,13 +1363,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E41")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "E41A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "E41B";
@@ -1383,19 +1381,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "E42")))
             {
                 // The cuts are 3.5 and 2.0. For example, 3.0 gives E42B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "E42A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "E42B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "E42C";
@@ -1406,13 +1404,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E60")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "E60A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "E60B";
@@ -1423,13 +1421,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "E61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "E61B";
@@ -1440,13 +1438,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E62")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "E62A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "E62B";
@@ -1457,13 +1455,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E63")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "E63A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "E63B";
@@ -1474,13 +1472,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E64")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "E64A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "E64B";
@@ -1491,13 +1489,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E65")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "E65A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "E65B";
@@ -1508,13 +1506,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E66")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "E66A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "E66B";
@@ -1525,13 +1523,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E67")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "E67A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "E67B";
@@ -1542,13 +1540,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E68")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "E68A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "E68B";
@@ -1559,13 +1557,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E69")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "E69A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "E69B";
@@ -1576,13 +1574,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E70")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "E70A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "E70B";
@@ -1593,13 +1591,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E71")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "E71A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "E71B";
@@ -1619,19 +1617,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "E73")))
             {
                 // The cuts are 3.0 and 2.0. For example, 2.0 gives E73B and 3.5 gives E73A.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "E73A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.0m))))
                 {
 
                     frm.DRG = "E73B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "E73C";
@@ -1642,13 +1640,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E74")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "E74A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "E74B";
@@ -1659,13 +1657,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E75")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "E75A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "E75B";
@@ -1676,13 +1674,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E76")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "E76A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "E76B";
@@ -1693,13 +1691,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "E77")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "E77A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "E77B";
@@ -1710,13 +1708,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F01")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F01A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F01B";
@@ -1735,13 +1733,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F03")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F03A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F03B";
@@ -1753,19 +1751,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "F04")))
             {
                 // The cuts are 4.0 and 2.0. For example, 4.0 gives F04A.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "F04A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "F04B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "F04C";
@@ -1776,13 +1774,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F05")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F05A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F05B";
@@ -1794,19 +1792,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "F06")))
             {
                 // The cuts are 4.0 and 2.0. For example, 2.5 gives F06B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "F06A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "F06B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "F06C";
@@ -1818,19 +1816,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "F07")))
             {
                 // The cuts are 3.0 and 2.0. For example, 2.9 gives F07B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "F07A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.0m))))
                 {
 
                     frm.DRG = "F07B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "F07C";
@@ -1842,19 +1840,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "F08")))
             {
                 // The cuts are 4.0 and 2.0. For example, 1.0 gives F08C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "F08A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "F08B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "F08C";
@@ -1865,13 +1863,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F09")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "F09A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "F09B";
@@ -1882,13 +1880,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F10")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "F10A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(4.0))))
+                else if (((frm.ECCS_RND < 4.0m)))
                 {
 
                     frm.DRG = "F10B";
@@ -1899,13 +1897,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F11")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F11A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F11B";
@@ -1916,13 +1914,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F12")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F12A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F12B";
@@ -1933,13 +1931,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F13")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F13A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F13B";
@@ -1951,19 +1949,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "F14")))
             {
                 // The cuts are 4.0 and 2.0. For example, 3.5 gives F14B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "F14A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "F14B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "F14C";
@@ -1974,13 +1972,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F17")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "F17A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "F17B";
@@ -1999,13 +1997,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F19")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F19A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F19B";
@@ -2025,19 +2023,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "F21")))
             {
                 // The cuts are 4.0 and 2.0. For example, 2.0 gives F21B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "F21A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "F21B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "F21C";
@@ -2064,13 +2062,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F24")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "F24A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "F24B";
@@ -2081,13 +2079,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F40")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F40A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F40B";
@@ -2098,13 +2096,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F41")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "F41A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "F41B";
@@ -2115,13 +2113,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F42")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F42A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F42B";
@@ -2132,13 +2130,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F43")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F43A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F43B";
@@ -2168,13 +2166,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F61B";
@@ -2191,7 +2189,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                 if((((frm.U_LOS >= 5)) || (frm.SEP_MODE != 1)))
                 {
                     // For example, U_LOS 6, SEP_MODE 1 and ECCS_RND 3.5 gives F62A.
-                    if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                    if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "F62A";
@@ -2206,7 +2204,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                     if((((frm.U_LOS >= 5)) || (frm.SEP_MODE != 1)))
                 {
                     // For example, U_LOS 3, SEP_MODE 2 and ECCS_RND 2.9 gives F62B.
-                    if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                    if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "F62B";
@@ -2229,13 +2227,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F63")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F63A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F63B";
@@ -2247,19 +2245,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "F64")))
             {
                 // The cuts are 3.0 and 2.0. For example, 3.0 gives F64A and 1.5 gives F64C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "F64A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.0m))))
                 {
 
                     frm.DRG = "F64B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "F64C";
@@ -2270,13 +2268,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F65")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F65A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F65B";
@@ -2287,13 +2285,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F66")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "F66A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "F66B";
@@ -2304,13 +2302,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F67")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F67A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F67B";
@@ -2329,13 +2327,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F69")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F69A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F69B";
@@ -2346,13 +2344,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F72")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "F72A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "F72B";
@@ -2363,13 +2361,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F73")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F73A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F73B";
@@ -2380,13 +2378,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F74")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F74A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F74B";
@@ -2397,13 +2395,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F75")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F75A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F75B";
@@ -2414,13 +2412,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "F76")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "F76A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "F76B";
@@ -2432,19 +2430,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "G01")))
             {
                 // The cuts are 4.0 and 2.5. For example, 2.5 gives G01B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "G01A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "G01B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "G01C";
@@ -2456,19 +2454,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "G02")))
             {
                 // The cuts are 4.5 and 2.5. For example, 4.5 gives G02A and 4.0 gives G02B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "G02A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "G02B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "G02C";
@@ -2480,19 +2478,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "G03")))
             {
                 // The cuts are 3.5 and 2.0. For example, 2.0 gives G03B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "G03A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "G03B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "G03C";
@@ -2504,19 +2502,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "G04")))
             {
                 // The cuts are 4.0 and 2.0. For example, 3.0 gives G04B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "G04A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "G04B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "G04C";
@@ -2527,13 +2525,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "G05")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "G05A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "G05B";
@@ -2552,13 +2550,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "G07")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "G07A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "G07B";
@@ -2569,13 +2567,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "G10")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "G10A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(4.0))))
+                else if (((frm.ECCS_RND < 4.0m)))
                 {
 
                     frm.DRG = "G10B";
@@ -2586,13 +2584,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "G11")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "G11A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "G11B";
@@ -2604,19 +2602,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "G12")))
             {
                 // The cuts are 4.0 and 2.0. For example, 1.5 gives G12C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "G12A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "G12B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "G12C";
@@ -2627,13 +2625,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "G46")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "G46A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "G46B";
@@ -2645,19 +2643,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "G47")))
             {
                 // The cuts are 3.5 and 2.0. For example, 3.5 gives G47A.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "G47A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "G47B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "G47C";
@@ -2668,13 +2666,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "G48")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "G48A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "G48B";
@@ -2685,13 +2683,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "G60")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "G60A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "G60B";
@@ -2702,13 +2700,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "G61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "G61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "G61B";
@@ -2727,13 +2725,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "G65")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "G65A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "G65B";
@@ -2744,13 +2742,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "G66")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "G66A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "G66B";
@@ -2761,13 +2759,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "G67")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "G67A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "G67B";
@@ -2779,19 +2777,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "G70")))
             {
                 // The cuts are 3.5 and 2.0. For example, 2.5 gives G70B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "G70A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "G70B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "G70C";
@@ -2804,19 +2802,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             {
                 // The top band starts at 5.0 and the lower cut is 2.5. For example, 4.5 gives
                 // H01B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(5.0)))))
+                if ((((frm.ECCS_RND >= 5.0m))))
                 {
 
                     frm.DRG = "H01A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(5.0)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 5.0m))))
                 {
 
                     frm.DRG = "H01B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "H01C";
@@ -2828,19 +2826,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "H02")))
             {
                 // The cuts are 4.5 and 2.5. For example, 2.5 gives H02B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "H02A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "H02B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "H02C";
@@ -2852,19 +2850,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "H05")))
             {
                 // The cuts are 3.5 and 2.0. For example, 1.9 gives H05C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "H05A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "H05B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "H05C";
@@ -2876,19 +2874,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "H06")))
             {
                 // The cuts are 4.0 and 2.0. For example, 4.0 gives H06A.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "H06A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "H06B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "H06C";
@@ -2900,19 +2898,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "H07")))
             {
                 // The cuts are 3.0 and 2.0. For example, 2.0 gives H07B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "H07A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.0m))))
                 {
 
                     frm.DRG = "H07B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "H07C";
@@ -2923,13 +2921,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "H08")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "H08A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "H08B";
@@ -2949,19 +2947,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "H60")))
             {
                 // The cuts are 5.0 and 3.0. For example, 4.5 gives H60B and 2.5 gives H60C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(5.0)))))
+                if ((((frm.ECCS_RND >= 5.0m))))
                 {
 
                     frm.DRG = "H60A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0))) && ((frm.ECCS_RND < Convert.ToDecimal(5.0)))))
+                else if ((((frm.ECCS_RND >= 3.0m)) && ((frm.ECCS_RND < 5.0m))))
                 {
 
                     frm.DRG = "H60B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "H60C";
@@ -2972,13 +2970,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "H61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "H61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "H61B";
@@ -2989,13 +2987,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "H62")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "H62A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "H62B";
@@ -3007,19 +3005,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "H63")))
             {
                 // The cuts are 2.5 and 1.0. For example, 1.0 gives H63B and 0.5 gives H63C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "H63A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(1.0))) && ((frm.ECCS_RND < Convert.ToDecimal(2.5)))))
+                else if ((((frm.ECCS_RND >= 1.0m)) && ((frm.ECCS_RND < 2.5m))))
                 {
 
                     frm.DRG = "H63B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(1.0))))
+                else if (((frm.ECCS_RND < 1.0m)))
                 {
 
                     frm.DRG = "H63C";
@@ -3030,13 +3028,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "H64")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "H64A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "H64B";
@@ -3048,19 +3046,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "H65")))
             {
                 // The cuts are 4.0 and 2.5. For example, 3.5 gives H65B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "H65A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "H65B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "H65C";
@@ -3071,13 +3069,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I01")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "I01A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "I01B";
@@ -3089,19 +3087,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "I02")))
             {
                 // The cuts are 4.5 and 2.5. For example, 4.0 gives I02B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "I02A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "I02B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I02C";
@@ -3112,13 +3110,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I03")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "I03A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "I03B";
@@ -3129,13 +3127,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I04")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I04A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I04B";
@@ -3146,13 +3144,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I05")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I05A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I05B";
@@ -3179,19 +3177,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "I08")))
             {
                 // The cuts are 3.5 and 2.0. For example, 2.0 gives I08B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "I08A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "I08B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "I08C";
@@ -3203,19 +3201,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "I09")))
             {
                 // The cuts are 4.0 and 2.0. For example, 3.5 gives I09B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "I09A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "I09B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "I09C";
@@ -3226,13 +3224,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I10")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "I10A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "I10B";
@@ -3252,19 +3250,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "I12")))
             {
                 // The cuts are 4.0 and 2.5. For example, 2.0 gives I12C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "I12A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "I12B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I12C";
@@ -3276,19 +3274,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "I13")))
             {
                 // The cuts are 4.5 and 2.5. For example, 4.5 gives I13A.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "I13A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "I13B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I13C";
@@ -3315,13 +3313,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I17")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "I17A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "I17B";
@@ -3332,13 +3330,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I18")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "I18A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "I18B";
@@ -3349,13 +3347,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I19")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I19A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I19B";
@@ -3366,13 +3364,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I20")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "I20A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "I20B";
@@ -3383,13 +3381,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I21")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "I21A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "I21B";
@@ -3400,13 +3398,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I23")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I23A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I23B";
@@ -3417,13 +3415,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I24")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "I24A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "I24B";
@@ -3434,13 +3432,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I25")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "I25A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "I25B";
@@ -3451,13 +3449,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I27")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "I27A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "I27B";
@@ -3469,19 +3467,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "I28")))
             {
                 // The cuts are 3.5 and 2.0. For example, 3.0 gives I28B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "I28A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "I28B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "I28C";
@@ -3509,19 +3507,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "I31")))
             {
                 // The cuts are 3.0 and 2.0. For example, 3.0 gives I31A.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "I31A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.0m))))
                 {
 
                     frm.DRG = "I31B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "I31C";
@@ -3532,13 +3530,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I32")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I32A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I32B";
@@ -3549,13 +3547,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I33")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I33A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I33B";
@@ -3581,13 +3579,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I63")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I63A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I63B";
@@ -3598,13 +3596,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I64")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I64A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I64B";
@@ -3615,13 +3613,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I65")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I65A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I65B";
@@ -3632,13 +3630,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I66")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "I66A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "I66B";
@@ -3649,13 +3647,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I67")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I67A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I67B";
@@ -3666,13 +3664,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I68")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I68A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I68B";
@@ -3683,13 +3681,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I69")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I69A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I69B";
@@ -3700,13 +3698,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I71")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I71A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I71B";
@@ -3717,13 +3715,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I72")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I72A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I72B";
@@ -3734,13 +3732,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I73")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I73A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I73B";
@@ -3751,13 +3749,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I74")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "I74A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "I74B";
@@ -3769,19 +3767,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "I75")))
             {
                 // The cuts are 3.5 and 2.0. For example, 1.5 gives I75C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "I75A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "I75B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "I75C";
@@ -3792,13 +3790,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I76")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I76A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I76B";
@@ -3809,13 +3807,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I77")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I77A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I77B";
@@ -3826,13 +3824,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I78")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I78A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I78B";
@@ -3843,13 +3841,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "I79")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "I79A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "I79B";
@@ -3868,13 +3866,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "J01")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "J01A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "J01B";
@@ -3885,13 +3883,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "J06")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "J06A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(4.0))))
+                else if (((frm.ECCS_RND < 4.0m)))
                 {
 
                     frm.DRG = "J06B";
@@ -3911,19 +3909,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "J08")))
             {
                 // The cuts are 3.5 and 2.0. For example, 2.0 gives J08B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "J08A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "J08B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "J08C";
@@ -3942,13 +3940,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "J10")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "J10A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "J10B";
@@ -3959,13 +3957,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "J11")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "J11A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "J11B";
@@ -3976,13 +3974,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "J12")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "J12A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "J12B";
@@ -3993,13 +3991,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "J13")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "J13A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "J13B";
@@ -4019,19 +4017,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "J60")))
             {
                 // The cuts are 3.0 and 2.0. For example, 2.5 gives J60B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "J60A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.0m))))
                 {
 
                     frm.DRG = "J60B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "J60C";
@@ -4042,13 +4040,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "J62")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "J62A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "J62B";
@@ -4067,13 +4065,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "J64")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "J64A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "J64B";
@@ -4084,13 +4082,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "J65")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "J65A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "J65B";
@@ -4101,13 +4099,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "J67")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "J67A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "J67B";
@@ -4118,13 +4116,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "J68")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "J68A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "J68B";
@@ -4135,13 +4133,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "J69")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "J69A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "J69B";
@@ -4153,19 +4151,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "K01")))
             {
                 // The cuts are 3.5 and 2.0. For example, 3.5 gives K01A.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "K01A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "K01B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "K01C";
@@ -4192,13 +4190,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "K05")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "K05A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "K05B";
@@ -4209,13 +4207,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "K06")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "K06A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(4.0))))
+                else if (((frm.ECCS_RND < 4.0m)))
                 {
 
                     frm.DRG = "K06B";
@@ -4233,13 +4231,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "K09")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "K09A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "K09B";
@@ -4258,13 +4256,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "K11")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "K11A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "K11B";
@@ -4290,13 +4288,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "K40")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "K40A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "K40B";
@@ -4307,13 +4305,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "K60")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "K60A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "K60B";
@@ -4324,13 +4322,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "K61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "K61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "K61B";
@@ -4342,19 +4340,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "K62")))
             {
                 // The cuts are 3.5 and 2.0. For example, 1.0 gives K62C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "K62A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "K62B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "K62C";
@@ -4365,13 +4363,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "K63")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "K63A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "K63B";
@@ -4382,13 +4380,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "K64")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "K64A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "K64B";
@@ -4399,13 +4397,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "L02")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "L02A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "L02B";
@@ -4417,19 +4415,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "L03")))
             {
                 // The cuts are 3.5 and 2.0. For example, 2.5 gives L03B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "L03A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "L03B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "L03C";
@@ -4441,19 +4439,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "L04")))
             {
                 // The cuts are 4.0 and 2.0. For example, 4.0 gives L04A.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "L04A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "L04B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "L04C";
@@ -4464,13 +4462,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "L05")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "L05A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "L05B";
@@ -4482,19 +4480,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "L06")))
             {
                 // The cuts are 3.5 and 2.0. For example, 2.0 gives L06B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "L06A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "L06B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "L06C";
@@ -4505,13 +4503,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "L07")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "L07A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "L07B";
@@ -4531,19 +4529,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "L09")))
             {
                 // The cuts are 3.5 and 2.0. For example, 1.9 gives L09C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "L09A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "L09B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "L09C";
@@ -4559,13 +4557,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                 // L10B. The else branch needs age 17 or more, so the two branches cover every case
                 // only when U_AGEY holds whole years. A value strictly between 16 and 17 would
                 // match neither and leave DRG unchanged.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) || ((frm.U_AGEY <= 16))))
+                if ((((frm.ECCS_RND >= 2.0m)) || ((frm.U_AGEY <= 16))))
                 {
 
                     frm.DRG = "L10A";
 
                 }
-                else if ((((frm.ECCS_RND < Convert.ToDecimal(2.0))) && ((frm.U_AGEY >= 17))))
+                else if ((((frm.ECCS_RND < 2.0m)) && ((frm.U_AGEY >= 17))))
                 {
 
                     frm.DRG = "L10B";
@@ -4576,13 +4574,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "L43")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "L43A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "L43B";
@@ -4593,13 +4591,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "L44")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "L44A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "L44B";
@@ -4611,19 +4609,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "L60")))
             {
                 // The cuts are 4.5 and 2.5. For example, 2.5 gives L60B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "L60A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "L60B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "L60C";
@@ -4643,19 +4641,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "L62")))
             {
                 // The cuts are 3.5 and 2.0. For example, 3.0 gives L62B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "L62A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "L62B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "L62C";
@@ -4666,13 +4664,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "L63")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "L63A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "L63B";
@@ -4683,13 +4681,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "L64")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "L64A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "L64B";
@@ -4700,13 +4698,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "L65")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "L65A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "L65B";
@@ -4727,19 +4725,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             {
                 // The middle band is wide, running from 2.0 up to below 4.5. For example, 4.0
                 // gives L67B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "L67A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "L67B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "L67C";
@@ -4758,13 +4756,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "M01")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "M01A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "M01B";
@@ -4775,13 +4773,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "M02")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "M02A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "M02B";
@@ -4793,13 +4791,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "M03")))
             {
                 // This block has a single cut at 4.5. For example, 4.0 gives M03B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "M03A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(4.5))))
+                else if (((frm.ECCS_RND < 4.5m)))
                 {
 
                     frm.DRG = "M03B";
@@ -4826,13 +4824,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "M06")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "M06A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "M06B";
@@ -4851,13 +4849,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "M60")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "M60A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "M60B";
@@ -4868,13 +4866,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "M61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "M61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "M61B";
@@ -4885,13 +4883,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "M62")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "M62A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "M62B";
@@ -4910,13 +4908,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "M64")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "M64A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "M64B";
@@ -4934,13 +4932,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "N04")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "N04A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "N04B";
@@ -4951,13 +4949,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "N05")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "N05A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "N05B";
@@ -4968,13 +4966,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "N06")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "N06A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "N06B";
@@ -4986,13 +4984,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "N07")))
             {
                 // The single cut is at 1.0, so only scores below 1.0, such as 0 or 0.5, give N07B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(1.0)))))
+                if ((((frm.ECCS_RND >= 1.0m))))
                 {
 
                     frm.DRG = "N07A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(1.0))))
+                else if (((frm.ECCS_RND < 1.0m)))
                 {
 
                     frm.DRG = "N07B";
@@ -5011,13 +5009,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "N09")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "N09A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "N09B";
@@ -5036,13 +5034,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "N11")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "N11A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "N11B";
@@ -5054,19 +5052,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "N12")))
             {
                 // The cuts are 4.0 and 2.0. For example, 2.0 gives N12B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "N12A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "N12B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "N12C";
@@ -5077,13 +5075,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "N60")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "N60A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "N60B";
@@ -5094,13 +5092,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "N61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "N61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "N61B";
@@ -5111,13 +5109,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "N62")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "N62A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "N62B";
@@ -5129,19 +5127,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "O01")))
             {
                 // The cuts are 4.5 and 2.0. For example, 4.0 gives O01B and 1.5 gives O01C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "O01A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "O01B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "O01C";
@@ -5152,13 +5150,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "O02")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "O02A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "O02B";
@@ -5177,13 +5175,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "O04")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "O04A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "O04B";
@@ -5203,19 +5201,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "O60")))
             {
                 // The cuts are 4.0 and 2.0. For example, 3.0 gives O60B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "O60A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "O60B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "O60C";
@@ -5226,13 +5224,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "O61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "O61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "O61B";
@@ -5243,13 +5241,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "O63")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "O63A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "O63B";
@@ -5261,19 +5259,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "O66")))
             {
                 // The cuts are 4.0 and 2.0. For example, 4.0 gives O66A.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "O66A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "O66B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "O66C";
@@ -5300,13 +5298,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "P03")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "P03A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "P03B";
@@ -5317,13 +5315,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "P04")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "P04A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "P04B";
@@ -5334,13 +5332,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "P05")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "P05A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "P05B";
@@ -5351,13 +5349,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "P06")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "P06A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "P06B";
@@ -5383,13 +5381,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "P60")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "P60A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "P60B";
@@ -5408,13 +5406,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "P62")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "P62A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(4.0))))
+                else if (((frm.ECCS_RND < 4.0m)))
                 {
 
                     frm.DRG = "P62B";
@@ -5425,13 +5423,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "P63")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "P63A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(4.0))))
+                else if (((frm.ECCS_RND < 4.0m)))
                 {
 
                     frm.DRG = "P63B";
@@ -5442,13 +5440,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "P64")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "P64A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "P64B";
@@ -5462,25 +5460,25 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                 // This block has four bands, with each lower bound inclusive: 4.5 and up gives A,
                 // 3.5 up to below 4.5 gives B, 2.5 up to below 3.5 gives C, and below 2.5 gives D.
                 // For example, 4.0 gives P65B and 3.0 gives P65C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "P65A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 3.5m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "P65B";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "P65C";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "P65D";
@@ -5493,25 +5491,25 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             {
                 // Four bands: 4.0 and up gives A, 3.0 up to below 4.0 gives B, 2.0 up to below 3.0
                 // gives C, and below 2.0 gives D. For example, 3.5 gives P66B and 1.5 gives P66D.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "P66A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 3.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "P66B";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.0m))))
                 {
 
                     frm.DRG = "P66C";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "P66D";
@@ -5524,25 +5522,25 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             {
                 // Four bands with a narrow C band: only scores from 2.5 up to below 3.0 give P67C.
                 // For example, 2.5 gives P67C, 3.0 gives P67B and 2.0 gives P67D.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "P67A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 3.0m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "P67B";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(3.0)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 3.0m))))
                 {
 
                     frm.DRG = "P67C";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "P67D";
@@ -5555,25 +5553,25 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             {
                 // Four bands: 4.5 and up gives A, 3.0 up to below 4.5 gives B, 2.0 up to below 3.0
                 // gives C, and below 2.0 gives D. For example, 4.0 gives P68B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "P68A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 3.0m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "P68B";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.0)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.0m))))
                 {
 
                     frm.DRG = "P68C";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "P68D";
@@ -5592,13 +5590,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "Q02")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "Q02A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "Q02B";
@@ -5609,13 +5607,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "Q60")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "Q60A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "Q60B";
@@ -5627,19 +5625,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "Q61")))
             {
                 // The cuts are 3.5 and 2.0. For example, 2.5 gives Q61B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "Q61A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "Q61B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "Q61C";
@@ -5650,13 +5648,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "Q62")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "Q62A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "Q62B";
@@ -5667,13 +5665,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "R01")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "R01A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "R01B";
@@ -5685,19 +5683,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "R02")))
             {
                 // The cuts are 4.0 and 2.5. For example, 2.5 gives R02B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "R02A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "R02B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "R02C";
@@ -5709,19 +5707,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "R03")))
             {
                 // The cuts are 4.0 and 2.5. For example, 2.0 gives R03C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "R03A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "R03B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "R03C";
@@ -5732,13 +5730,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "R04")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "R04A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "R04B";
@@ -5753,13 +5751,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
                 // Age 16 or less gives R05A at any score. Age 30 with score 4.0 gives R05A, and
                 // age 30 with score 3.5 gives R05B. Whole-year ages are needed for the two
                 // branches to cover every case.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0))) || ((frm.U_AGEY <= 16))))
+                if ((((frm.ECCS_RND >= 4.0m)) || ((frm.U_AGEY <= 16))))
                 {
 
                     frm.DRG = "R05A";
 
                 }
-                else if ((((frm.ECCS_RND < Convert.ToDecimal(4.0))) && ((frm.U_AGEY >= 17))))
+                else if ((((frm.ECCS_RND < 4.0m)) && ((frm.U_AGEY >= 17))))
                 {
 
                     frm.DRG = "R05B";
@@ -5771,19 +5769,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "R06")))
             {
                 // The cuts are 4.5 and 3.0. For example, 3.0 gives R06B and 2.5 gives R06C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "R06A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 3.0m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "R06B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "R06C";
@@ -5795,19 +5793,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "R60")))
             {
                 // The cuts are 3.5 and 2.0. For example, 2.0 gives R60B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "R60A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "R60B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "R60C";
@@ -5819,19 +5817,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "R61")))
             {
                 // The cuts are 4.5 and 2.5. For example, 4.0 gives R61B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "R61A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "R61B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "R61C";
@@ -5843,19 +5841,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "R62")))
             {
                 // The cuts are 3.5 and 2.0. For example, 1.5 gives R62C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "R62A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "R62B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "R62C";
@@ -5875,19 +5873,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "T01")))
             {
                 // The cuts are 4.0 and 2.5. For example, 3.0 gives T01B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "T01A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.0)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.0m))))
                 {
 
                     frm.DRG = "T01B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "T01C";
@@ -5906,19 +5904,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "T60")))
             {
                 // The cuts are 3.5 and 2.0. For example, 3.5 gives T60A.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "T60A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "T60B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "T60C";
@@ -5929,13 +5927,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "T61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "T61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "T61B";
@@ -5946,13 +5944,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "T62")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "T62A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "T62B";
@@ -5963,13 +5961,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "T63")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "T63A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "T63B";
@@ -5981,19 +5979,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "T64")))
             {
                 // The cuts are 4.5 and 2.5. For example, 2.5 gives T64B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "T64A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "T64B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "T64C";
@@ -6019,13 +6017,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "U61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "U61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "U61B";
@@ -6036,13 +6034,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "U62")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "U62A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "U62B";
@@ -6053,13 +6051,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "U63")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "U63A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "U63B";
@@ -6070,13 +6068,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "U64")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "U64A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "U64B";
@@ -6087,13 +6085,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "U65")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "U65A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "U65B";
@@ -6104,13 +6102,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "U66")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "U66A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "U66B";
@@ -6121,13 +6119,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "U67")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "U67A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "U67B";
@@ -6138,13 +6136,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "U68")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "U68A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "U68B";
@@ -6155,13 +6153,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "V60")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "V60A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "V60B";
@@ -6172,13 +6170,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "V61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "V61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "V61B";
@@ -6189,13 +6187,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "V62")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "V62A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "V62B";
@@ -6213,13 +6211,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "V64")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.0)))))
+                if ((((frm.ECCS_RND >= 4.0m))))
                 {
 
                     frm.DRG = "V64A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(4.0))))
+                else if (((frm.ECCS_RND < 4.0m)))
                 {
 
                     frm.DRG = "V64B";
@@ -6231,19 +6229,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "W01")))
             {
                 // The cuts are 4.5 and 2.5. For example, 4.0 gives W01B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(4.5)))))
+                if ((((frm.ECCS_RND >= 4.5m))))
                 {
 
                     frm.DRG = "W01A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(4.5)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 4.5m))))
                 {
 
                     frm.DRG = "W01B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "W01C";
@@ -6254,13 +6252,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "W02")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "W02A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "W02B";
@@ -6279,13 +6277,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "W04")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "W04A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "W04B";
@@ -6304,13 +6302,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "W61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "W61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "W61B";
@@ -6321,13 +6319,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "X02")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "X02A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "X02B";
@@ -6338,13 +6336,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "X04")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "X04A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "X04B";
@@ -6355,13 +6353,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "X05")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "X05A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "X05B";
@@ -6373,19 +6371,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "X06")))
             {
                 // The cuts are 3.5 and 2.0. For example, 2.0 gives X06B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "X06A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "X06B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "X06C";
@@ -6397,19 +6395,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "X07")))
             {
                 // The cuts are 3.5 and 2.0. For example, 1.0 gives X07C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "X07A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 2.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "X07B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "X07C";
@@ -6420,13 +6418,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "X40")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "X40A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "X40B";
@@ -6437,13 +6435,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "X60")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "X60A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "X60B";
@@ -6454,13 +6452,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "X61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "X61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.5))))
+                else if (((frm.ECCS_RND < 3.5m)))
                 {
 
                     frm.DRG = "X61B";
@@ -6471,13 +6469,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "X62")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "X62A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "X62B";
@@ -6488,13 +6486,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "X63")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "X63A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "X63B";
@@ -6506,19 +6504,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             else if (((frm.ADRG == "X64")))
             {
                 // The lowest band ends at 1.0. For example, 1.0 gives X64B and 0.5 gives X64C.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.5)))))
+                if ((((frm.ECCS_RND >= 3.5m))))
                 {
 
                     frm.DRG = "X64A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(1.0))) && ((frm.ECCS_RND < Convert.ToDecimal(3.5)))))
+                else if ((((frm.ECCS_RND >= 1.0m)) && ((frm.ECCS_RND < 3.5m))))
                 {
 
                     frm.DRG = "X64B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(1.0))))
+                else if (((frm.ECCS_RND < 1.0m)))
                 {
 
                     frm.DRG = "X64C";
@@ -6539,19 +6537,19 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             {
                 // The top band starts at 5.0 and the lower cut is 2.5. For example, 4.5 gives
                 // Y02B.
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(5.0)))))
+                if ((((frm.ECCS_RND >= 5.0m))))
                 {
 
                     frm.DRG = "Y02A";
 
                 }
-                else if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5))) && ((frm.ECCS_RND < Convert.ToDecimal(5.0)))))
+                else if ((((frm.ECCS_RND >= 2.5m)) && ((frm.ECCS_RND < 5.0m))))
                 {
 
                     frm.DRG = "Y02B";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "Y02C";
@@ -6562,13 +6560,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "Y03")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "Y03A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "Y03B";
@@ -6595,13 +6593,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "Y62")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "Y62A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "Y62B";
@@ -6612,13 +6610,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "Z01")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(3.0)))))
+                if ((((frm.ECCS_RND >= 3.0m))))
                 {
 
                     frm.DRG = "Z01A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(3.0))))
+                else if (((frm.ECCS_RND < 3.0m)))
                 {
 
                     frm.DRG = "Z01B";
@@ -6636,13 +6634,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "Z61")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "Z61A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "Z61B";
@@ -6653,13 +6651,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "Z63")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.0)))))
+                if ((((frm.ECCS_RND >= 2.0m))))
                 {
 
                     frm.DRG = "Z63A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.0))))
+                else if (((frm.ECCS_RND < 2.0m)))
                 {
 
                     frm.DRG = "Z63B";
@@ -6670,13 +6668,13 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
             }
             else if (((frm.ADRG == "Z64")))
             {
-                if ((((frm.ECCS_RND >= Convert.ToDecimal(2.5)))))
+                if ((((frm.ECCS_RND >= 2.5m))))
                 {
 
                     frm.DRG = "Z64A";
 
                 }
-                else if (((frm.ECCS_RND < Convert.ToDecimal(2.5))))
+                else if (((frm.ECCS_RND < 2.5m)))
                 {
 
                     frm.DRG = "Z64B";
