@@ -375,7 +375,7 @@ namespace IHIS2.lib
 
         /// <summary>
         /// With no open session, the IAS application is selected. With a session open, the
-        /// compatibility application is selected only when _arr_ca1 is set. Otherwise nothing is
+        /// compatibility application is selected only when compatibilityApplication is set. Otherwise nothing is
         /// selected.
         /// </summary>
         internal static unsafe void SelectApplication(SmartCard* self)
@@ -384,7 +384,7 @@ namespace IHIS2.lib
             {
                 SelectIASApplication(self);
             }
-            else if (self->_arr_ca1 != 0)
+            else if (self->compatibilityApplication != 0)
             {
                 SelectCompatibilityApplication(self);
             }

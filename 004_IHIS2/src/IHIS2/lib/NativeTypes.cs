@@ -245,7 +245,7 @@ namespace IHIS2.lib
         public byte sessionOpen;
         public byte cp1Present;
         public byte cp2Present;
-        public byte _arr_ca1;
+        public byte compatibilityApplication;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 116)]
