@@ -375,8 +375,8 @@ namespace IHIS2.lib
 
         /// <summary>
         /// With no open session, the IAS application is selected. With a session open, the
-        /// compatibility application is selected only when compatibilityApplication is set. Otherwise nothing is
-        /// selected.
+        /// compatibility application is selected only when compatibilityApplication is set.
+        /// Otherwise nothing is selected.
         /// </summary>
         internal static unsafe void SelectApplication(SmartCard* self)
         {
