@@ -120,7 +120,6 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421
         /// </summary>
         private static PatientData CompareResult(PatientData p)
         {
-            PatientData p2 = p;
             if (testData != null)
             {
                 // The first reference record with a matching ID is used. An episode without one
@@ -128,7 +127,7 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421
                 PatientData p2test = testData.Where((PatientData r) => r.ID == p.ID).FirstOrDefault();
                 if (p2test == null)
                 {
-                    return p2;
+                    return p;
                 }
 
                 // Each mismatch appends a "+FIELD" tag, so several mismatches join into one string
@@ -221,9 +220,9 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421
                 if (p.ECCS_RAW != p2test.ECCS_RAW) { errors += "+ECCS_RAW (patient: " + p.ECCS_RAW.ToString() + ", test: " + p2test.ECCS_RAW.ToString() + ")"; }
 
                 // Result is ",OK," when no field differs, or ",ERROR," followed by the tags.
-                p2.compareResult = (errors == "" ? ",OK," : ",ERROR,") + errors;
+                p.compareResult = (errors == "" ? ",OK," : ",ERROR,") + errors;
             }
-            return p2;
+            return p;
         }
     }
 }
