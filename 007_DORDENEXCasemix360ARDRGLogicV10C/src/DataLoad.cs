@@ -83,18 +83,18 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.Common
 
 							string[] splitCode = line.Split(separator);
 
-							string pdx = splitCode[0];
+							string adrg = splitCode[0];
 							string ddx = splitCode[1];
 							int dcl = Convert.ToInt32(splitCode[2]);
 
 							DCL_Matrix dcl_matrix;
 
 
-							if (!returnValue.TryGetValue(pdx, out dcl_matrix))
+							if (!returnValue.TryGetValue(adrg, out dcl_matrix))
 							{
 								dcl_matrix = new DCL_Matrix();
 
-								returnValue.Add(pdx, dcl_matrix);
+								returnValue.Add(adrg, dcl_matrix);
 							}
 
 							// Dictionary.Add throws on a repeated pair of first and second column,
@@ -131,10 +131,10 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.Common
 
 							string[] splitCode = line.Split(separator);
 
-							string pdx = splitCode[0];
-							string value = splitCode[1];
+							string code = splitCode[0];
+							string excluded = splitCode[1];
 
-							returnValue.Add(pdx, value);
+							returnValue.Add(code, excluded);
 						}
 					}
 				}
