@@ -17,11 +17,10 @@ namespace DORDENEX.Casemix360.ARDRGLogicV10.R20220421.Logic
         /// U_AGEY. ECCS_RND is compared exactly as given and no rounding happens here. An ADRG that
         /// matches no branch leaves DRG as it was on entry.
         /// </summary>
-        public static PatientData ExecuteDrg(PatientData s, AllReferenceValues referenceValues)
+        public static PatientData ExecuteDrg(PatientData frm, AllReferenceValues referenceValues)
         {
             // Every branch below writes only DRG. No other field of the record is changed by this
             // method.
-            PatientData frm = s;
 
             // ADRG is matched with ordinal, case-sensitive string equality. A lower-case,
             // space-padded or null value matches no branch and leaves DRG unchanged. Each code
